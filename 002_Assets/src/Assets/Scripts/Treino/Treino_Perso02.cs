@@ -1,0 +1,254 @@
+using UnityEngine;
+using System;
+using System.IO;
+using System.Data;
+using Mono.Data.SqliteClient;
+using UnityEngine.UI;
+using UnityEngine.Analytics;
+using UnityEngine.SceneManagement;
+
+
+public class Treino_Perso02 : MonoBehaviour
+{
+	public Treino_Perso02 ()
+	{
+	}
+	private string _stringDeConexao = string.Empty;
+	// Use this for initialization
+	void Start () 
+	{
+		FalaKaio = GetComponent<AudioSource>();
+		FalaKaio.Play();
+	}
+	private int _selectChar;
+	public int SelectChar
+	{
+		set
+		{
+			_selectChar = value;
+		}get{
+			return _selectChar;
+		}
+	} 
+
+
+	// Using Sqlite Connection
+	private string _linhaDeConexao;
+	private IDbConnection dbconn;
+	private IDbCommand _comando;
+	public Text mundoID;
+	public Text nomeEquipe;
+	public Text ranking;
+	public Text tipoConta;
+	public Text dataTerminoVip;
+	public Text zenis;
+	public Text zSilver;
+	public Text zGold;
+	private int QtPerso;
+
+	public Sprite imagem1;
+	public Text nomePerso1;
+	public Text HPPerso1;
+	public Text KIPerso1;
+	public Text ataquePerso1;
+	public Text defesaPerso1;
+	public Text poderLutaPerso1;
+	public Text resetsPerso1;
+	public Text levelPerso1;
+	public Text pontosTreinoPerso1;
+	public Text rankPerso1;
+
+	public Dropdown escolhas;
+	public Text tipoTreino;
+	public AudioSource FalaKaio;
+	void Awake()
+	{  
+		GenerateConnectionString("dbworldNovo.db");
+		ConectarAoServer ();
+		Perso ();
+	}	
+	void Update()
+	{
+
+	}
+
+	void ConectarAoServer()
+	{
+		GenerateConnectionString ("dbworldNovo.db");
+		string conn = _stringDeConexao;
+		dbconn = new SqliteConnection(conn); 
+		dbconn.Open (); //open connection to the database.
+	}
+	public void GenerateConnectionString(string DatabaseName)
+	{
+		string filepath = Application.persistentDataPath + "/" + DatabaseName;
+		if(!File.Exists(filepath) || new FileInfo(filepath).Length == 0)
+		{
+			WWW loadDb = new WWW("jar:file://" + Application.dataPath + "!/" + "assets/" + DatabaseName);
+			while(!loadDb.isDone) {}
+			File.WriteAllBytes(filepath, loadDb.bytes);
+		}
+		
+		string dbPath = filepath;
+		_stringDeConexao = "URI=file:"+ dbPath;
+	}
+	private void Perso()
+	{
+
+		IDbCommand dbct = dbconn.CreateCommand ();
+		dbct.CommandText = "SELECT * FROM Conta "
+			+ "  WHERE Conta_Cod = @id";
+		IDbDataParameter idConta = dbct.CreateParameter ();
+		idConta.ParameterName = "@id";
+		idConta.Value = Dados._id;
+		dbct.Parameters.Add (idConta);
+		IDataReader reader = dbct.ExecuteReader ();
+		while(reader.Read())
+		{
+			Debug.Log(Dados._id);
+			int mundoID1= 0; // SE FOR MUDAR AQUI SERÁ COD
+			long zenis1 = 0;
+
+			nomeEquipe.text = (string)reader["Conta_NomeEquipe"];
+			mundoID1 = (int)reader["Conta_Cod"]; mundoID.text = (mundoID1).ToString();
+			mundoID1 = (int)reader["Conta_PontosConta"];
+
+			Selecao.tipoContaVerifica = (int)reader["TpConta_Cod"];
+			if(Selecao.tipoContaVerifica == 2)
+			{
+				tipoConta.text = "Vip Premium";
+			}
+			if (Selecao.tipoContaVerifica == 4) {
+				tipoConta.text = "ADM";
+			}
+			if (Selecao.tipoContaVerifica == 5) {
+				tipoConta.text = "GM";
+			}
+			try {
+				dataTerminoVip.text = (string)reader["Conta_DataVipTermino"];
+			} catch {
+				dataTerminoVip.text = "";
+			}
+
+			zenis1 = (int)reader["Conta_Zenis"]; zenis.text = (zenis1).ToString();
+			mundoID1 = (int)reader["Conta_ZSilver"]; zSilver.text = (mundoID1).ToString();
+			mundoID1 = (int)reader["Conta_ZGold"]; zGold.text = (mundoID1).ToString();
+		}
+		reader.Close ();
+		reader = null;
+
+		//Personagem Slot 2
+		IDbCommand dbcp2 = dbconn.CreateCommand ();
+		dbcp2.CommandText = "SELECT * FROM Personagem_equipeLuta2 "
+			+ "  WHERE Conta_Cod = @id";
+		IDbDataParameter idConta2 = dbcp2.CreateParameter ();
+		idConta2.ParameterName = "@id";
+		idConta2.Value = Dados._id;
+		dbcp2.Parameters.Add (idConta2);
+		IDataReader reader2 = dbcp2.ExecuteReader ();
+		while(reader2.Read())
+		{
+			Debug.Log(Dados._id);
+			long hp = 0;
+			long ki1 = 0;
+			long ataque = 0;
+			long defesa = 0;
+			long poder_luta = 0;
+			int resets = 0;
+			int level = 0;
+			long pontos = 0;
+			Dados._perso2 = (int)reader2["Dragon_Cod"];
+
+			nomePerso1.text = (string)reader2["EquipeLuta_nome"];
+
+			hp = (long)reader2["EquipeLuta_hp"];
+			string conversao = string.Format("{0:N0}", hp);
+			HPPerso1.text = (conversao);
+
+			ki1 = (long)reader2["EquipeLuta_ki"];
+			conversao = string.Format("{0:N0}", ki1);
+			KIPerso1.text = (conversao);
+
+			ataque = (long)reader2["EquipeLuta_ataque"];
+			conversao = string.Format("{0:N0}", ataque);
+			ataquePerso1.text = (conversao);
+
+			defesa = (long)reader2["EquipeLuta_defesa"];
+			conversao = string.Format("{0:N0}", defesa);
+			defesaPerso1.text = (conversao);
+
+			poder_luta = (long)reader2["EquipeLuta_poder_luta"];
+			conversao = string.Format("{0:N0}", poder_luta);
+			poderLutaPerso1.text = (conversao);
+
+			resets = (int)reader2["EquipeLuta_resets"];
+			resetsPerso1.text = (resets).ToString();
+
+			level = (int)reader2["EquipeLuta_level"];
+			conversao = string.Format("{0:N0}", level);
+			levelPerso1.text = (conversao);
+
+			pontos = (long)reader2["EquipeLuta_pontos"];
+			conversao = string.Format("{0:N0}", pontos);
+			pontosTreinoPerso1.text = (conversao);
+
+			Dados_Personagem_02._resets = (int)reader2["EquipeLuta_resets"];
+			Dados_Personagem_02._level = (int)reader2["EquipeLuta_level"];
+			Dados_Personagem_02._treinoOffLine = (int)reader2["EquipeLuta_FormaEspecial"];
+			if(Dados_Personagem_02._treinoOffLine>0)
+			{
+				try
+				{
+					Dados_Personagem_02._tempoTreinoInicial = (DateTime)reader2["EquipeLuta_DataTreinoInicio"];
+					Dados_Personagem_02._tempoTreinoFinal = (DateTime)reader2["EquipeLuta_DataTreinoFinal"];
+				}
+				catch
+				{
+					Debug.Log("Erro ao pegar a data de treino!");
+				}
+			}
+
+			Debug.Log(Dados._perso2);
+		}
+		reader2.Close ();
+		reader2 = null;
+
+
+		IDbCommand dbcp3 = dbconn.CreateCommand ();
+		dbcp3.CommandText = "SELECT D.*,R.Rank_Nome FROM Dragon_List D "
+			+"\nINNER JOIN PersonagemRank R ON D.Rank_Cod = R.Rank_Cod"
+			+"\n WHERE Dragon_Cod =@perso";
+		IDbDataParameter codPerso = dbcp3.CreateParameter ();
+		codPerso.ParameterName = "@perso";
+		codPerso.Value = Dados._perso2;
+		dbcp3.Parameters.Add (codPerso);
+		IDataReader reader3 = dbcp3.ExecuteReader ();
+		while(reader3.Read())
+		{
+			rankPerso1.text = (string)reader3["Rank_Nome"];
+
+			Dados_Personagem_02._trasformacaoNormal = (int)reader3["Dragon_Forma1"];
+			Dados_Personagem_02._resetsTrasformacaoNormal = (int)reader3["Dragon_Forma2"];
+			Dados_Personagem_02._medalha_prata = (int)reader3["Dragon_Forma4"];
+		}
+		reader3.Close ();
+		reader3 = null;
+
+
+		SairDoServer ();
+
+
+
+
+
+
+
+	}
+
+	void SairDoServer()
+	{
+		dbconn.Dispose();
+		dbconn.Close ();
+		Debug.Log ("ConexãoFechada");
+	}
+}

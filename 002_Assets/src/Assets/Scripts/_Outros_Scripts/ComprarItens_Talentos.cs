@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ComprarItens_Talentos : MonoBehaviour {
+
+	void Start () {
+
+	}
+	void Update () {
+	
+	}
+}

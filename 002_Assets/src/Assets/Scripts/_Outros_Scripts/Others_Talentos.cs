@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class Others_Talentos : MonoBehaviour {
+
+
+	void Start () {
+
+	}
+	void Update () {
+	
+	}
+}
