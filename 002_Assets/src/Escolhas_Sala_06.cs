@@ -8,8 +8,6 @@ using UnityEngine.Networking;
 using System.Net;
 using System.Net.Sockets;
 using UnityEngine.SocialPlatforms;
-using GooglePlayGames;
-using GooglePlayGames.BasicApi;
 
 public class Escolhas_Sala_06 : MonoBehaviour
 {

@@ -8,7 +8,6 @@ using UnityEngine.Purchasing;
 public partial class Ataque_Magia : MonoBehaviour
 {
 
-	public static bool absorberLigado;
 
 	public void atacarInimigoMagia()
 	{

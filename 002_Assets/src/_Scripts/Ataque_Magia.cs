@@ -66,6 +66,43 @@ public partial class Ataque_Magia : MonoBehaviour
 		qtdeSkill.text = string.Empty;
 	}
 
+	public void atacar()
+	{
+		if (Inicio_Batalha._persoPrincipal_KI < Inicio_Batalha._persoPrincipal_Hab02_KI && !Inicio_Batalha.inityEnergy)
+		{
+			balaoSkill.SetActive(true);
+			audioFalha.SetActive(true);
+			qtdeSkill.text = Inicio_Batalha._persoPrincipal_Hab02_KI.ToString();
+			return;
+		}
+		painelEsperar.SetActive(true);
+		posicaoInicial = ladoPersonagem.transform.position;
+		posicialInicialInimigo = ladoInimigo.transform.position;
+		posicialInicialSkillPerso = ladoPersonagemSkill.transform.position;
+		posicialInicialSkillInimigo = ladoInimigoSkill.transform.position;
+		animador = GameObject.FindGameObjectWithTag("Player").GetComponent<Animator>();
+		animadorInimigo = GameObject.FindGameObjectWithTag("Inimigo").GetComponent<Animator>();
+		animador.SetBool("magia", true);
+		nomeSkill.text = Inicio_Batalha._PersoPrincipal_NomeHab02;
+		Inicio_Batalha.qtdeBuff++;
+		if (Inicio_Batalha._persoPrincipal_Hab02 >= 30)
+		{
+			somar = (Inicio_Batalha._persoPrincipal_Ataque * Inicio_Batalha._persoPrincipal_Hab02 / 18 - Dados_Batalha._Inimigo_Defesa) / 18 * 82 / 100 + Random.Range(0, 10);
+			if (somar < 0)
+				somar = 0;
+			if (somar > 1000000000000000000000m)
+				somar = 999999999999999999999m;
+			Inicio_Batalha._danoCausado = somar;
+			Dados_Batalha._Inimigo_HP -= somar;
+			animadorInimigo.SetBool("defesa", true);
+			Invoke("iniciarAtaque", 0.7f);
+		}
+		else
+		{
+			Invoke("Skill_" + Inicio_Batalha._persoPrincipal_Hab02_Cod.ToString("0000"), 0.7f);
+		}
+	}
+
 	public void iniciarAtaque()
 	{ 
 		string nomeResource = string.Empty;

@@ -10,7 +10,7 @@ public partial class Ataque_Magia : MonoBehaviour {
         GameObject.FindGameObjectWithTag("GameController").GetComponent<Vitoria>().salvarVitoria();
         BotaoCancel.SetActive(true);
 
-        gerarRecompesas();
+        GameObject.Find("btAtacar").GetComponent<Ataque_Normal>().gerarRecompesas();
 
         Inicio_Batalha._InimigoDiminuiStatus = 0;
         Inicio_Batalha._contaVerifica += 1;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Mono.Data.SqliteClient;
-using Stores;
 using System;
 using System.Data;
 using System.Net;

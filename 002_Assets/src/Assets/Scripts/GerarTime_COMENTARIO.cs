@@ -4,7 +4,6 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Data;
-using Classes;
 using UnityEngine.UI;
 using Mono.Data.SqliteClient;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Assets.Stores.Script;
 
 
 public class GeraPersonagem02 : MonoBehaviour {

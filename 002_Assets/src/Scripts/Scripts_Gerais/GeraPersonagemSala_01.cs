@@ -6,7 +6,6 @@ using UnityEngine.UI;
 using System;
 using System.Net.Sockets;
 using System.Net;
-using Assets.Stores.Script;
 
 public class GeraPersonagemSala_01 : MonoBehaviour {
 

@@ -4,7 +4,6 @@ using Mono.Data.SqliteClient;
 using System.Linq;
 using UnityEngine.UI;
 using System.IO;
-using Utils;
 
 public class Sacrificio : MonoBehaviour
 {

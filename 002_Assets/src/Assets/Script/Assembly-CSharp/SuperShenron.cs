@@ -1,7 +1,6 @@
 using UnityEngine;
 using Mono.Data.SqliteClient;
 using UnityEngine.UI;
-using Utils;
 
 public class SuperShenron : MonoBehaviour
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using UnityEngine.UI;
 using System.IO;
 using UnityEngine.SceneManagement;
-using Utils;
 
 public class TimeQtdeDna : MonoBehaviour
 {

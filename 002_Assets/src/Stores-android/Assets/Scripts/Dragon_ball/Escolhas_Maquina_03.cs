@@ -5,7 +5,6 @@ using System.Data;
 using UnityEngine.UI;
 using UnityEngine.Networking;
 using System;
-using GooglePlayGames;
 
 
 public class Escolhas_Maquina_03 : MonoBehaviour

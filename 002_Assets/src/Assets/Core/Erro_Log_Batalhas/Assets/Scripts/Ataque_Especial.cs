@@ -1,0 +1,4 @@
+public class Ataque_Especial {
+
+	public static bool clone02;
+}

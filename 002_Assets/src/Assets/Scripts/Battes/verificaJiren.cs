@@ -1,0 +1,4 @@
+public class verificaJiren {
+
+	public static int qtdeItemJiren;
+}

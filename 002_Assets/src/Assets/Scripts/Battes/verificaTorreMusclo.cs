@@ -1,0 +1,4 @@
+public class verificaTorreMusclo {
+
+	public static int qtdeItemTorneio;
+}

@@ -1,0 +1,3 @@
+//DNAs do planeta Humano (Dados._meuPlaneta)
+public class Planeta_Humano : Planeta_DNA {
+}

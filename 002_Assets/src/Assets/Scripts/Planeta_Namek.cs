@@ -1,0 +1,3 @@
+//DNAs do planeta Namek (Dados._meuPlaneta)
+public class Planeta_Namek : Planeta_DNA {
+}

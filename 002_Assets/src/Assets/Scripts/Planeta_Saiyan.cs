@@ -1,0 +1,3 @@
+//DNAs do planeta Saiyan (Dados._meuPlaneta)
+public class Planeta_Saiyan : Planeta_DNA {
+}

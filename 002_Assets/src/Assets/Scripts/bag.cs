@@ -1,0 +1,5 @@
+//Quantidade de personagens na reserva
+public class bag {
+
+	public static int qt;
+}

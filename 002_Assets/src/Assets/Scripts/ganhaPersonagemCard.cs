@@ -1,0 +1,5 @@
+//Personagem ganho pelo card especial
+public class ganhaPersonagemCard {
+
+	public static int codPerso;
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+//Dados da conta logada (preenchidos no Login_Menu, Cadastro e Selecao)
+public class Dados {
+
+	//Conexao do servidor: o dbworldNovo.db do jogador
+	public static string _veja {
+		get { return "Data Source=" + Application.persistentDataPath + "/dbworldNovo.db"; }
+	}
+
+	public static int _id;
+	public static string _email, _nomeEquipe, _nomeID, _descricaoTime, _DataTerminoVip;
+	public static int _meuPlaneta, _alteraMundo;
+	public static int _pontosConta, _zenis, _ZGold, _ZSilver;
+	public static int _perso1, _perso2, _perso3, _perso4, _perso5, _perso6;
+	public static int _TotalMensagensNovas;
+	public static int contaBattle, contaChampa;
+
+	//Servidor
+	public static int _dadosZenis, _dadosZSilver, _dadosItens, _dadosEvento, _dadosLevel, _dadosPontosTreino, _dadosResets;
+	public static int _dadosEventoDropItem01, _dadosEventoDropItem02, _dadosEventoDropItem03, _dadosEventoDropItem04;
+	public static int _dadosEventoQtdeDropItem01, _dadosEventoQtdeDropItem02, _dadosEventoQtdeDropItem03, _dadosEventoQtdeDropItem04;
+}

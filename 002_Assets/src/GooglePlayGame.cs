@@ -1,0 +1,5 @@
+//Nome da conta Google Play
+public class GooglePlayGame {
+
+	public static string nomeConta;
+}

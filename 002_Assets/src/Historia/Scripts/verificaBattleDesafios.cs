@@ -1,0 +1,6 @@
+//Desafio sorteado
+public class verificaBattleDesafios {
+
+	public static int numeroSort;
+	public static string descrConversa;
+}

@@ -1,0 +1,23 @@
+// Stands in for System.Data.SqlClient.SqlConnection (the game's SQL Server): opens the SQLite file that the connection string's Data Source names.
+using System;
+using System.Data.Common;
+using Mono.Data.SqliteClient;
+
+namespace System.Data.SqlClient
+{
+    public class SqlConnection : IDisposable
+    {
+        SqliteConnection conexao;
+
+        // "Data Source=<arquivo>;..." : Initial Catalog, User ID, Password and the rest are ignored.
+        public SqlConnection(string connectionString)
+        {
+            conexao = new SqliteConnection("URI=file:" + new DbConnectionStringBuilder { ConnectionString = connectionString }["Data Source"]);
+        }
+
+        public void Open() => conexao.Open();
+        public void Close() => conexao.Close();
+        public void Dispose() => conexao.Dispose();
+        public SqlCommand CreateCommand() => new SqlCommand(conexao.CreateCommand());
+    }
+}
