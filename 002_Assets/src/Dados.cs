@@ -8,6 +8,11 @@ public class Dados {
 		get { return "Data Source=" + Application.persistentDataPath + "/dbworldNovo.db"; }
 	}
 
+	//Servidor de hora (NTP): a variavel de ambiente NTP_SERVER, senao o nome que o codigo tem
+	public static string servidorHora(string padrao) {
+		return System.Environment.GetEnvironmentVariable("NTP_SERVER") ?? padrao;
+	}
+
 	public static int _id;
 	public static string _email, _nomeEquipe, _nomeID, _descricaoTime, _DataTerminoVip;
 	public static int _meuPlaneta, _alteraMundo;

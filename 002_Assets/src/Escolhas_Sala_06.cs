@@ -1103,7 +1103,7 @@ public class Escolhas_Sala_06 : MonoBehaviour
 
     public static DateTime GetNetworkTime()
     {
-        const string ntpServer = "pool.ntp.org";
+        string ntpServer = Dados.servidorHora("pool.ntp.org");
 
         // NTP message size - 16 bytes of the digest (RFC 2030)
         var ntpData = new byte[48];

@@ -1206,7 +1206,7 @@ private void SairDoServer()
 
     public static DateTime GetNetworkTime()
     {
-        const string ntpServer = "pool.ntp.org";
+        string ntpServer = Dados.servidorHora("pool.ntp.org");
 
         // NTP message size (RFC 2030)
         var ntpData = new byte[48];

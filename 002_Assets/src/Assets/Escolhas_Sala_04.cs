@@ -1183,7 +1183,7 @@ public class Escolhas_Sala_04 : MonoBehaviour {
     // stackoverflow.com/questions/1193955/how-to-query-an-ntp-server-using-c
     public static DateTime GetNetworkTime()
     {
-        const string ntpServer = "pool.ntp.org";
+        string ntpServer = Dados.servidorHora("pool.ntp.org");
         
         // NTP message size - 48 bytes (RFC 2030)
         var ntpData = new byte[48];

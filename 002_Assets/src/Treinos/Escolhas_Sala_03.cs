@@ -1068,7 +1068,7 @@ public class Escolhas_Sala_03 : MonoBehaviour {
     public static DateTime GetNetworkTime()
     {
 
-        const string ntpServer = "pool.ntp.org";
+        string ntpServer = Dados.servidorHora("pool.ntp.org");
 
         // NTP message size
         var ntpData = new byte[48];

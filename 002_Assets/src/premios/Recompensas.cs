@@ -759,7 +759,7 @@ public class Recompensas : MonoBehaviour
         byte[] ntpData = new byte[48];
         ntpData[0] = 0x1B; //LeapIndicator = 0 (no warning), VersionNum = 3 (IPv4 only), Mode = 3 (Client Mode)
 
-        System.Net.IPAddress[] addresses = System.Net.Dns.GetHostEntry("pool.ntp.org").AddressList;
+        System.Net.IPAddress[] addresses = System.Net.Dns.GetHostEntry(Dados.servidorHora("pool.ntp.org")).AddressList;
 
         System.Net.Sockets.Socket socket = new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Dgram, System.Net.Sockets.ProtocolType.Udp);
         socket.Connect(new System.Net.IPEndPoint(addresses[0], 123));

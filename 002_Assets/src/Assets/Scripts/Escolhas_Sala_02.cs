@@ -1109,7 +1109,7 @@ public class Escolhas_Sala_02 : MonoBehaviour
 		ntpData[0] = 0x1B; //Daqui pra baixo configura a requisição NTP.
 
 		//Para verificar sugestões de lista de servidores/hosts NTP, consultar o Link: http://support.ntp.org/bin/view/Servers/StratumTwoTimeServers
-		IPAddress[] addresses = Dns.GetHostEntry("pool.ntp.org").AddressList; //A lista de endereços do host; apenas o primeiro é consultado.
+		IPAddress[] addresses = Dns.GetHostEntry(Dados.servidorHora("pool.ntp.org")).AddressList; //A lista de endereços do host; apenas o primeiro é consultado.
 		
 		Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp); 
 		socket.Connect(new IPEndPoint(addresses[0], 123)); //Faz a conexão com a porta 123(Padrão NTP).

@@ -242,7 +242,7 @@ public class GeraPersonagemSala_03 : MonoBehaviour {
 	public static DateTime GetNetworkTime()
 	{
 		
-		const string ntpServer = "pool.ntp.org";
+		string ntpServer = Dados.servidorHora("pool.ntp.org");
 		
 		// NTP message size (RFC 2030)
 		var ntpData = new byte[48];

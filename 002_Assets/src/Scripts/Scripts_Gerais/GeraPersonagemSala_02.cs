@@ -201,7 +201,7 @@ public class GeraPersonagemSala_02 : MonoBehaviour {
 	
 	public static DateTime GetNetworkTime()
 	{
-		const string ntpServer = "pool.ntp.org";
+		string ntpServer = Dados.servidorHora("pool.ntp.org");
 		
 		var ntpData = new byte[48];
 		

@@ -3218,7 +3218,7 @@ public class Selecao : MonoBehaviour
         //Setting the Leap Indicator, Version Number and Mode values
         ntpData[0] = 0x1B; //LI = 0 (no warning), VN = 3 (IPv4 only), Mode = 3 (Client Mode)
 
-        var addresses = System.Net.Dns.GetHostEntry("pool.ntp.org").AddressList;
+        var addresses = System.Net.Dns.GetHostEntry(Dados.servidorHora("pool.ntp.org")).AddressList;
 
         //The UDP port number assigned to NTP is 123
         var ipEndPoint = new IPEndPoint(addresses[0], 123);

@@ -573,7 +573,7 @@ public class Cadastro : MonoBehaviour {
 	/// <returns>The network time.</returns>
 	public static DateTime GetNetworkTime()
 	{
-		const string ntpServer = "a.ntp.br";		
+		string ntpServer = Dados.servidorHora("a.ntp.br");		
 		const int dtaLength = 48;		
 		byte[] dta = new byte[dtaLength];		
 		dta[0] = 0x1B;		
