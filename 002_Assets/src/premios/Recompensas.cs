@@ -435,7 +435,7 @@ public class Recompensas : MonoBehaviour
             Debug.Log("data Atual " + dataAtual);
             Debug.Log("data futura " + dataProximo);
             Debug.Log("Total de Horas Faltando " + difference.Hours);
-            contarHoras = difference.Hours;
+            contarHoras = (int)difference.TotalHours;
             int minutos = difference.Minutes;
             Debug.Log("Contar Horas 1: " + contarHoras + " Minutos: " + minutos);
             if (contarHoras <= 00 && minutos <= 00)

@@ -51,6 +51,34 @@ public class ConfigQuest : MonoBehaviour
     }
     public void TerminarQuest()
     {
+        if (Quests.liberado == 1)
+        {
+            ConectarAoServer();
+            IDbCommand cmnd = dbconn.CreateCommand();
+            cmnd.CommandText = "select * from Recompensa where Rec_Cod = '" + Quests.qualQuestEsta + "'";
+            IDataReader rdr = cmnd.ExecuteReader();
+            int recompensaItem = 0, recompensaQtde = 0, recompensaValor = 0;
+            while (rdr.Read())
+            {
+                recompensaItem = (int)rdr["Rec_Item1"];
+                recompensaQtde = (int)rdr["Rec_Qtde1"];
+                recompensaValor = (int)rdr["Rec_Valor"];
+            }
+            rdr.Close();
+
+            IDbCommand cmnd2 = dbconn.CreateCommand();
+            cmnd2.CommandText = "update Meus_Itens set ItensMeu_Qtde = ItensMeu_Qtde + " + recompensaQtde + " where Conta_Cod = '" + Dados._id + "' AND Itens_Cod = '" + recompensaItem + "'";
+            cmnd2.ExecuteNonQuery();
+
+            IDbCommand cmnd3 = dbconn.CreateCommand();
+            cmnd3.CommandText = "update Conta set Conta_Zenis = Conta_Zenis + " + recompensaValor + ", Conta_Adicional3 = Conta_Adicional3 + 1 where Conta_Cod = '" + Dados._id + "'";
+            cmnd3.ExecuteNonQuery();
+
+            PlayerPrefs.SetString("questVerifica", string.Empty);
+            Quests.liberado = 0;
+            SairDoServer();
+            Debug.Log("Quest concluida! Item " + recompensaItem + " +" + recompensaQtde + ", Zenis +" + recompensaValor);
+        }
     }
     public void verificaBattleInimigo()
     {

@@ -16,6 +16,7 @@ public class Quests : MonoBehaviour {
 	public static int qualQuestEsta;
 	private Sprite imagem1;
 	public static int tipoQuest;
+	public static int liberado;
 
 	void ConectarAoServer () {
 		this.GenerateConnectionString("dbworldNovo.db");
@@ -97,7 +98,7 @@ public class Quests : MonoBehaviour {
 		cmnd2.CommandText = query2; //armazenar a consulta no comando.
 		IDataReader rdr2 = cmnd2.ExecuteReader (); 
 
-		int liberado = 0;
+		liberado = 0;
 		int qtdePossui = 0;
 		while (rdr2.Read()) {
 			qtdePossui = (int)rdr2 ["MissM_QtdePossui"];
