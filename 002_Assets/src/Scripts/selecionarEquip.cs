@@ -211,7 +211,7 @@ public class selecionarEquip : MonoBehaviour {
         def2 = (def2 * def) / 100;
         Debug.Log("HP " + hp2 + "\nKI " + ki2 + "\nATAK " + atk2 + "\nDEF " + def2);
         IDbCommand att = dbconn.CreateCommand();
-        att.CommandText = "update Personagem_equipeluta1 set EquipeLuta_ataque = EquipeLuta_ataque + " + atk2 + ", EquipeLuta_defesa = " + def2 + ", EquipeLuta_ki = " + ki2 + ", EquipeLuta_hp = " + hp2 + ", EquipeLuta_medalha_prata =  " + codEquipe +" where EquipeLuta_cod = @EquipeLuta_cod";
+        att.CommandText = "update Personagem_equipeluta1 set EquipeLuta_ataque = EquipeLuta_ataque + " + atk2 + ", EquipeLuta_defesa = EquipeLuta_defesa + " + def2 + ", EquipeLuta_ki = EquipeLuta_ki + " + ki2 + ", EquipeLuta_hp = EquipeLuta_hp + " + hp2 + ", EquipeLuta_medalha_prata =  " + codEquipe +" where EquipeLuta_cod = @EquipeLuta_cod";
         att.Parameters.Add(new SqliteParameter("@EquipeLuta_cod", Dados_Batalha._Perso01_Cod));
         att.ExecuteNonQuery();
         att.Dispose();
