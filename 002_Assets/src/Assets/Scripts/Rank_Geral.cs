@@ -22,7 +22,7 @@ public class Rank_Geral : MonoBehaviour
     void Awake()
     {
 
-
+        _stringDeConexao = "URI=file:" + Application.persistentDataPath + "/dbworldNovo.db";
 
         ConectarAoServer();
         PersoTop();

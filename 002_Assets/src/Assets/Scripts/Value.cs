@@ -515,6 +515,7 @@ public class Value : MonoBehaviour
         Debug.Log("Codigo PersonagemA: " + realizarFusao.codPersoA);
         Debug.Log("Codigo Dragon List PersonagemA: " + codDr);
         nome = transform.GetChild(1).GetComponent<Text>().text;
+        realizaTroca.nomeButton = this.gameObject.name;
         Debug.Log("Nome do Botão " + realizaTroca.nomeButton);
         GameObject go = GameObject.Find(realizaTroca.nomeButton);
 
