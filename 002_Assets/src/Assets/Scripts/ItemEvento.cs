@@ -60,7 +60,7 @@ public class ItemEvento : MonoBehaviour {
     public void carregarItens(){
         ConectarAoServer();
             IDbCommand dbcmd = dbconn.CreateCommand();
-        dbcmd.CommandText = "SELECT * FROM Meus_Itens WHERE Itens_Cod =73 AND Conta_Cod = @Conta_Cod";
+        dbcmd.CommandText = "SELECT * FROM Meus_Itens WHERE (Itens_Cod =73 OR Itens_Cod =89) AND Conta_Cod = @Conta_Cod";
         dbcmd.Parameters.Add(new SqliteParameter("@Conta_Cod", Dados._id));
         IDataReader reader = dbcmd.ExecuteReader();
              
@@ -82,6 +82,10 @@ public class ItemEvento : MonoBehaviour {
               
                     Debug.Log("QTDE Energia: "+qtdeItem);
                     
+            }
+            if(Itens_Cod == 89){
+                qtdeItemSantaClaus = (int)reader["ItensMeu_Qtde"];
+                energiaSantaClaus.text = qtdeItemSantaClaus.ToString();
             }
            
             }     
