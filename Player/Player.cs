@@ -1,7 +1,8 @@
 // The Unity player's part: a command line of steps, run in order in one process (see the README).
 //   --data DIR            persistentDataPath
 //   Type                  opens a screen: a new GameObject named Type with that component
-//   Type.field=value      what the user types or picks, or the Inspector holds (a static field the same way)
+//   Type.field=value      what the user types or picks, or the Inspector holds (a static field the same way;
+//                         Type.tag=X tags the screen's object)
 //   Type.Method(arg)      a button click; Object/Type.Method calls it on the object of that name
 using System;
 using System.Collections.Generic;
@@ -91,10 +92,10 @@ public static class Player
             string target = step.Substring(0, eq);
             int dot = target.LastIndexOf('.');
             Type type = GameType(target.Substring(0, dot));
-            FieldInfo field = FindField(type, target.Substring(dot + 1));
+            FieldInfo field = target.EndsWith(".tag") ? null : FindField(type, target.Substring(dot + 1));
             string value = step.Substring(eq + 1);
-            Component c = field.IsStatic ? null : Screen(type, null);
-            if (field.IsStatic || c != null) SetField(field, c, value);
+            Component c = field != null && field.IsStatic ? null : Screen(type, null);
+            if ((field != null && field.IsStatic) || c != null) SetField(field, c, value);
             else
             {
                 if (!inspector.ContainsKey(type)) inspector[type] = new List<KeyValuePair<FieldInfo, string>>();
@@ -160,8 +161,10 @@ public static class Player
             foreach (KeyValuePair<FieldInfo, string> v in values) SetField(v.Key, c, v.Value);
     }
 
+    // Type.tag=X: the tag of the screen's object, as the scene gives it.
     static void SetField(FieldInfo f, Component c, string value)
     {
+        if (f == null) { c.gameObject.tag = value; return; }
         object current = f.GetValue(c);
         if (current is InputField) ((InputField)current).text = value;
         else if (current is Text) ((Text)current).text = value;

@@ -14,7 +14,7 @@ public class TeamTests : World
             " (14, 'Gohan', 3, 0, 0, 0, 0, 0, 1, 2, 3, 4, 0, 0, 0), (25, 'Trunks', 12, 0, 0, 0, 0, 0, 1, 2, 3, 4, 0, 0, 0), (106, 'Bardock', 12, 0, 0, 0, 0, 0, 1, 2, 3, 4, 0, 0, 0), (20, 'Piccolo', 3, 0, 0, 0, 0, 0, 1, 2, 3, 4, 0, 0, 0);" +
             "insert into Habilidades values (1, 'Soco', 'Um soco', 100, 0), (2, 'Kamehameha', 'Onda', 900, 40), (3, 'Voo', 'Voa', 0, 0), (4, 'Genki Dama', 'Esfera', 5000, 300);" +
             "insert into LojaVip values (7, 'Lider Saiyajin', '+10% ataque', 0, 0);" +
-            "update Personagem_equipeluta1 set EquipeLuta_nome = 'Goku', EquipeLuta_ataque = 1000, EquipeLuta_defesa = 800, EquipeLuta_ki = 600, EquipeLuta_hp = 5000, EquipeLuta_poder_luta = 9000, EquipeLuta_level = 10, EquipeLuta_medalha_ouro = 7, Dragon_Cod = 1;" +
+            "update Personagem_equipeluta1 set EquipeLuta_nome = 'Goku', EquipeLuta_ataque = 1000, EquipeLuta_defesa = 800, EquipeLuta_ki = 600, EquipeLuta_hp = 5000, EquipeLuta_poder_luta = 9000, EquipeLuta_level = 10, EquipeLuta_medalha_ouro = 7, Dragon_Cod = 1, EquipeLuta_cod = 11;" +
             "update Personagem_equipeluta2 set EquipeLuta_nome = 'Vegeta', EquipeLuta_poder_luta = 8000, Dragon_Cod = 2;" +
             "update Personagem_equipeluta3 set EquipeLuta_nome = 'Kuririn', EquipeLuta_poder_luta = 1200, Dragon_Cod = 3;" +
             "update Personagem_equipeluta4 set EquipeLuta_nome = 'Gohan', EquipeLuta_poder_luta = 6000, Dragon_Cod = 14;" +
@@ -129,6 +129,7 @@ public class TeamTests : World
     public void Equipping_adds_the_bonuses_to_slot_1()
     {
         Login();
+        Player.Step("Dados_Batalha._Perso01_Cod=11"); // slot 1's fighter, as the last fight loaded it
         Player.Step("chamarEquips");
         Player.Step("chamarEquips.abrirTela");
         Player.Step("mostrarMeusEquips");
@@ -192,6 +193,7 @@ public class TeamTests : World
     {
         Login();
         Sql("update Personagem_equipeluta1 set EquipeLuta_medalha_prata = 3; delete from Meus_Equipamentos where EquipMeu_Cod = 41");
+        Player.Step("Dados_Batalha._Perso01_Cod=11");
         Player.Step("mostrarMeusEquips");
         Player.Step("Perso_0/selecionarEquip.debugar");
         Player.Step("Perso_0/selecionarEquip.abrirTroca");

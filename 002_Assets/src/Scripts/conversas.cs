@@ -15,7 +15,7 @@ public class conversas : MonoBehaviour {
     public void ConversarBattle()
     {
         conversaAbrir.SetActive(true);
-        textoConversa.text = verificaBattleDesafios.descrConversa;
+        textoConversa.text = TimePatroller.descrConversa;
         
     }
 }

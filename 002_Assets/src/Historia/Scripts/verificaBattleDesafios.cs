@@ -2,5 +2,4 @@
 public class verificaBattleDesafios {
 
 	public static int numeroSort;
-	public static string descrConversa;
 }

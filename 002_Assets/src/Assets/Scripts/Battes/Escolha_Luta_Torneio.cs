@@ -2818,7 +2818,7 @@ public class Escolha_Luta_Torneio : MonoBehaviour {
 				Dados_Batalha._perso03_Hab02 += Dados_Personagem_03._SkillPontosAdicionais/2;
 
 			}
-			Dados_Batalha._perso02_Hab02_KI = (int)reader15 ["Hab_ConsumoKi"];
+			Dados_Batalha._perso03_Hab02_KI = (int)reader15 ["Hab_ConsumoKi"];
 			Dados_Batalha._Perso03_NomeHab02 = (string)reader15 ["Hab_Nome"];
 
 		}
@@ -2836,7 +2836,7 @@ public class Escolha_Luta_Torneio : MonoBehaviour {
 				Dados_Batalha._perso03_Hab04 += Dados_Personagem_03._SkillPontosAdicionais;
 
 			}
-			Dados_Batalha._perso04_Hab04_KI = (int)reader16 ["Hab_ConsumoKi"];
+			Dados_Batalha._perso03_Hab04_KI = (int)reader16 ["Hab_ConsumoKi"];
 			Dados_Batalha._Perso03_NomeHab04 = (string)reader16 ["Hab_Nome"];
 
 		}

@@ -1,4 +1,11 @@
-public class verificaTorreMusclo {
+using UnityEngine;
+
+//Torre Muscle: ticket (item 4)
+public class verificaTorreMusclo : MonoBehaviour {
 
 	public static int qtdeItemTorneio;
+
+	void Awake(){
+		qtdeItemTorneio = VerificaTorneio.qtdeItem(4);
+	}
 }

@@ -328,7 +328,7 @@ public class Escolha_Luta : MonoBehaviour
 			{
 				Dados_Batalha._perso03_Hab02 += (Dados_Personagem_03._SkillPontosAdicionais) / 2;
 			}
-			Dados_Batalha._perso02_Hab02_KI = (int)reader3_4["Hab_ConsumoKi"];
+			Dados_Batalha._perso03_Hab02_KI = (int)reader3_4["Hab_ConsumoKi"];
 			Dados_Batalha._Perso03_NomeHab02 = (string)reader3_4["Hab_Nome"];
 		}
 		reader3_4.Close();
@@ -345,7 +345,7 @@ public class Escolha_Luta : MonoBehaviour
 			{
 				Dados_Batalha._perso03_Hab04 += (Dados_Personagem_03._SkillPontosAdicionais);
 			}
-			Dados_Batalha._perso04_Hab04_KI = (int)reader3_5["Hab_ConsumoKi"];
+			Dados_Batalha._perso03_Hab04_KI = (int)reader3_5["Hab_ConsumoKi"];
 			Dados_Batalha._Perso03_NomeHab04 = (string)reader3_5["Hab_Nome"];
 		}
 		reader3_5.Close();

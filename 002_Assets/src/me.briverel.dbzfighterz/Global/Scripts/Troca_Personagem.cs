@@ -19,7 +19,7 @@ public class Troca_Personagem : MonoBehaviour
 
 
 
-    private void Away()
+    private void Awake()
     {
         audioErro.SetActive(false);
     }

@@ -937,7 +937,7 @@ public class Escolha_LutaBattleArena : MonoBehaviour {
 			}
 
 			if (dificuldade == 2) {
-				Dados_Batalha._Inimigo_DropPontosTreino = Dados._pontosConta * Dados._pontosConta / 2;
+				Dados_Batalha._Inimigo_DropPontosTreino = (long)Dados._pontosConta * Dados._pontosConta / 2;
 				Dados_Batalha._Inimigo_DropZenis = 0;
 
 				Dados_Batalha._Inimigo_DropLevel = Dados._pontosConta / 5;

@@ -1396,7 +1396,7 @@ public class escolha_Historia : MonoBehaviour {
 		{
 			Dados_Batalha._perso03_Hab02 = (int)readerh3_2["Hab_Poder"];
 			Dados_Batalha._perso03_Hab02 = Dados_Batalha._perso03_Hab02 + (Dados_Personagem_03._SkillPontosAdicionais / 2);
-			Dados_Batalha._perso02_Hab02_KI = (int)readerh3_2["Hab_ConsumoKi"];
+			Dados_Batalha._perso03_Hab02_KI = (int)readerh3_2["Hab_ConsumoKi"];
 			Dados_Batalha._Perso03_NomeHab02 = (string)readerh3_2["Hab_Nome"];
 		}
 		readerh3_2.Close();
@@ -1409,7 +1409,7 @@ public class escolha_Historia : MonoBehaviour {
 		{
 			Dados_Batalha._perso03_Hab04 = (int)readerh3_4["Hab_Poder"];
 			Dados_Batalha._perso03_Hab04 = Dados_Batalha._perso03_Hab04 + (Dados_Personagem_03._SkillPontosAdicionais / 1);
-			Dados_Batalha._perso04_Hab04_KI = (int)readerh3_4["Hab_ConsumoKi"];
+			Dados_Batalha._perso03_Hab04_KI = (int)readerh3_4["Hab_ConsumoKi"];
 			Dados_Batalha._Perso03_NomeHab04 = (string)readerh3_4["Hab_Nome"];
 		}
 		readerh3_4.Close();
