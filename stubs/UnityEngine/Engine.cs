@@ -242,7 +242,8 @@ namespace UnityEngine
             catch (Exception e) { error = e.Message; _bytes = new byte[0]; }
         }
 
-        public bool isDone { get { return download == null || download.IsCompleted; } }
+        // A frame spent waiting for a download lasts its real time (1/30 s).
+        public bool isDone { get { return download == null || ((IAsyncResult)download).AsyncWaitHandle.WaitOne(33); } }
 
         public byte[] bytes
         {
@@ -294,9 +295,14 @@ namespace UnityEngine
         public AndroidJavaObject(string className, params object[] args) { this.className = className; }
 
         public void Call(string methodName, params object[] args) { Print(methodName, args); }
-        public T Call<T>(string methodName, params object[] args) { Print(methodName, args); return default(T); }
-        public T CallStatic<T>(string methodName, params object[] args) { Print(methodName, args); return default(T); }
-        public T GetStatic<T>(string fieldName) { return typeof(T) == typeof(string) ? (T)(object)(className + "." + fieldName) : default(T); }
+        public T Call<T>(string methodName, params object[] args) { Print(methodName, args); return Result<T>(methodName); }
+        public T CallStatic<T>(string methodName, params object[] args) { Print(methodName, args); return Result<T>(methodName); }
+        public T GetStatic<T>(string fieldName) { return typeof(T) == typeof(string) ? (T)(object)(className + "." + fieldName) : Result<T>(fieldName); }
+
+        public override string ToString() { return className; }
+
+        // A Java object handed back is another printing bridge object, named after where it came from.
+        T Result<T>(string name) { return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(className + "." + name) : default(T); }
 
         void Print(string methodName, object[] args)
         {

@@ -57,6 +57,17 @@ namespace UnityEngine
             return new GameObject(type.Name).AddComponent(type);
         }
 
+        /// <summary>The keyboard: a key pressed (down) or released, "^v" being Ctrl+V as Unity's Event.KeyboardEvent writes it; OnGUI sees it as Event.current.</summary>
+        public static void Key(string key, bool down)
+        {
+            Event.current = new Event
+            {
+                control = key.StartsWith("^"),
+                keyCode = (KeyCode)Enum.Parse(typeof(KeyCode), key.TrimStart('^'), true),
+                type = down ? EventType.KeyDown : EventType.KeyUp
+            };
+        }
+
         public static bool Busy
         {
             get { return Routines.Count > 0 || Invokes.Any(i => i.repeat < 0); }
