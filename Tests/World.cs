@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using Microsoft.Data.Sqlite;
 using UnityEngine;
 using Xunit;
@@ -12,12 +15,32 @@ public abstract class World : IDisposable
 {
     protected readonly string data = Path.Combine(Path.GetTempPath(), "dbworld-test-" + Guid.NewGuid().ToString("N"));
 
+    static List<KeyValuePair<FieldInfo, object>> firstStart;
+
     protected World()
     {
+        StartApp();
         Environment.SetEnvironmentVariable("NTP_SERVER", "127.0.0.1");
         Player.Begin(data);
         string db = Path.Combine(data, "dbworldNovo.db");
         File.Copy(Path.Combine(Application.dataPath, "StreamingAssets/dbworldNovo.db"), db);
+    }
+
+    // Each test is a new start of the app: the game's statics are put back to their values at the first start.
+    static void StartApp()
+    {
+        if (firstStart == null)
+            firstStart = typeof(Login_Menu).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters)
+                .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                .Where(f => !f.IsLiteral && !f.IsInitOnly)
+                .Select(f => new KeyValuePair<FieldInfo, object>(f, Copy(f.GetValue(null)))).ToList();
+        else
+            foreach (KeyValuePair<FieldInfo, object> f in firstStart) f.Key.SetValue(null, Copy(f.Value));
+    }
+
+    static object Copy(object value)
+    {
+        return value is Array ? ((Array)value).Clone() : value;
     }
 
     /// <summary>Runs SQL on the player's database: the rows a test needs as its input.</summary>
