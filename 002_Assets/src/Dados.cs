@@ -1,3 +1,5 @@
+using System.Data;
+using Mono.Data.SqliteClient;
 using UnityEngine;
 
 //Dados da conta logada (preenchidos no Login_Menu, Cadastro e Selecao)
@@ -11,6 +13,24 @@ public class Dados {
 	//Servidor de hora (NTP): a variavel de ambiente NTP_SERVER, senao o nome que o codigo tem
 	public static string servidorHora(string padrao) {
 		return System.Environment.GetEnvironmentVariable("NTP_SERVER") ?? padrao;
+	}
+
+	//Quantidade do item na conta logada (Meus_Itens)
+	public static int qtdeItem(int codItem) {
+		IDbConnection dbconn = new SqliteConnection("URI=file:" + Application.persistentDataPath + "/dbworldNovo.db");
+		dbconn.Open();
+		IDbCommand dbcmd = dbconn.CreateCommand();
+		dbcmd.CommandText = "SELECT * FROM Meus_Itens WHERE Itens_Cod = " + codItem + " AND Conta_Cod = @Conta_Cod";
+		dbcmd.Parameters.Add(new SqliteParameter("@Conta_Cod", _id));
+		IDataReader reader = dbcmd.ExecuteReader();
+		int qtde = 0;
+		while (reader.Read()) {
+			qtde = (int)reader["ItensMeu_Qtde"];
+		}
+		reader.Close();
+		dbconn.Close();
+		Debug.Log("QTDE item " + codItem + ": " + qtde);
+		return qtde;
 	}
 
 	public static int _id;

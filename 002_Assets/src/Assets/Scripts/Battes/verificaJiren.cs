@@ -6,6 +6,6 @@ public class verificaJiren : MonoBehaviour {
 	public static int qtdeItemJiren;
 
 	void Awake(){
-		qtdeItemJiren = VerificaTorneio.qtdeItem(71);
+		qtdeItemJiren = Dados.qtdeItem(71);
 	}
 }

@@ -6,6 +6,6 @@ public class verificaTorreMusclo : MonoBehaviour {
 	public static int qtdeItemTorneio;
 
 	void Awake(){
-		qtdeItemTorneio = VerificaTorneio.qtdeItem(4);
+		qtdeItemTorneio = Dados.qtdeItem(4);
 	}
 }

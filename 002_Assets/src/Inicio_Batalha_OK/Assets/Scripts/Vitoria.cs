@@ -71,8 +71,8 @@ public class Vitoria : MonoBehaviour {
 		Dados._zenis += zenis;
 	}
 
-	public void QtdeWhis() { moedasDiferentes = qtdeItem(74); }
-	public void QtdeTorre() { moedasDiferentes = qtdeItem(4); }
+	public void QtdeWhis() { moedasDiferentes = Dados.qtdeItem(74); }
+	public void QtdeTorre() { moedasDiferentes = Dados.qtdeItem(4); }
 
 	public void salvarRepetir()
 	{
@@ -87,20 +87,6 @@ public class Vitoria : MonoBehaviour {
 	private void somarItem(int cod, int qtde)
 	{
 		executar("update Meus_Itens set ItensMeu_Qtde = ItensMeu_Qtde + " + qtde + " where Conta_Cod = '" + Dados._id + "' AND Itens_Cod = '" + cod + "'");
-	}
-
-	private int qtdeItem(int cod)
-	{
-		ConectarAoServer();
-		IDbCommand dbcmd = dbconn.CreateCommand();
-		dbcmd.CommandText = "SELECT * FROM Meus_Itens WHERE Itens_Cod = " + cod + " AND Conta_Cod = " + Dados._id;
-		IDataReader reader = dbcmd.ExecuteReader();
-		int qtde = 0;
-		while (reader.Read())
-			qtde = (int)reader["ItensMeu_Qtde"];
-		reader.Close();
-		SairDoServer();
-		return qtde;
 	}
 
 	private int executar(string sql)
