@@ -165,7 +165,7 @@ public class BattleTests : World
     [Fact]
     public void Heal_with_item_69_fills_HP_and_uses_one()
     {
-        Sql("insert into Meus_Itens values (1,2,69,4444)");
+        SetItem(4444, 69, 2);
         Luta("Inicio_Batalha.solarFlare=6");
         Player.Step("Inicio_Batalha._persoPrincipal_HP=1000");
         Player.Step("Defesa");
@@ -218,7 +218,6 @@ public class BattleTests : World
     public void Winning_saves_the_rewards()
     {
         Sql("update Conta set Conta_Zenis = 500, Conta_PontosConta = 0 where Conta_Cod = 4444");
-        Sql("insert into Meus_Itens values (1,0,34,4444)");
         Luta("Dados_Batalha._Inimigo_HP=30", "Dados._dadosZSilver=5");
         Player.Step("Ataque_Normal");
         Player.Step("Ataque_Normal.atacar");
@@ -303,7 +302,7 @@ public class BattleTests : World
     [Fact]
     public void Continue_with_a_Whis_ticket_uses_one()
     {
-        Sql("insert into Meus_Itens values (1,2,74,4444)");
+        SetItem(4444, 74, 2);
         Luta("Vitoria.tipoMoeda=2");
         Player.Step("fugir");
         Player.Step("fugir.repetirWhis");

@@ -14,7 +14,7 @@ public class FightChoiceTests : World
         Sql("update Conta set Conta_Sexo = 'Dialogo002', Conta_NomeEquipe = 'Os Z', Conta_PontosConta = 100, Conta_Zenis = 200000000, Conta_ZGold = 400, Conta_Stamina = 10, Conta_Adicional1 = 'LIVRE', " + conta + " where Conta_Cod = 4444;" +
             "insert into CardsLista values (8, 'Card Raditz', 'Cards/Imagem_0123', 0, 0, 0, 0, 0, 1);" +
             "insert into Habilidades values (90, 'Soco', '', 35, 0), (91, 'Raio', '', 70, 0);" +
-            "insert into Meus_Itens values (1, 5, 49, 4444), (2, 3, 74, 4444), (3, 6, 39, 4444), (4, 7, 9, 4444), (5, 1, 99, 4444), (6, 0, 41, 4444), (7, 0, 42, 4444);");
+            "update Meus_Itens set ItensMeu_Qtde = case Itens_Cod when 49 then 5 when 74 then 3 when 39 then 6 when 9 then 7 else 1 end where Conta_Cod = 4444 and Itens_Cod in (49, 74, 39, 9, 99);");
         for (int n = 1; n <= 6; n++)
         {
             Sql("update Personagem_equipeluta" + n + " set EquipeLuta_cod = " + n + ", EquipeLuta_nome = 'Lutador" + n + "', EquipeLuta_ataque = " + 100 * n + ", EquipeLuta_defesa = " + 50 * n +

@@ -24,12 +24,13 @@ public class MissionsTests : World
 
     // --- Delivery mission (ComecaMissao / FinalizaMissao) ---
 
-    // Mission tickets (item 4) and the mission state (items 5, 6, 7) on account 4400; the player holds `tenho` of every item 101..119.
+    // Mission tickets (item 4 of account 4400); the main screen hands the account its mission items, of which it holds `tenho` of 101..119.
     void Missao(int tickets, int tenho)
     {
-        Sql("insert into Meus_Itens values (null, " + tickets + ", 4, 4400), (null, 0, 3, 4400), (null, 0, 5, 4400), (null, 0, 6, 4400), (null, 0, 7, 4400), (null, 0, 74, 4444)");
-        for (int i = 101; i < 120; i++) Sql("insert into Meus_Itens values (null, " + tenho + ", " + i + ", 4444)");
+        SetItem(4400, 4, tickets);
         Entrar();
+        Player.Step("Selecao");
+        Sql("update Meus_Itens set ItensMeu_Qtde = " + tenho + " where Conta_Cod = 4444 and Itens_Cod between 101 and 119");
         for (int i = 2; i <= 4; i++) GameObject.Find("Missoes").transform.GetChild(i).gameObject.SetActive(false); // the scene's hidden panels
         Player.Step("VerificaMissoes.meuNivelmissao=3");
         Player.Step("ComecaMissao");
@@ -99,7 +100,7 @@ public class MissionsTests : World
         Sql("insert into MissoesLista values (4, 'Coletar', 'Junte 20 sementes', 20, 1)");
         Sql("insert into MinhasMissoes values (4, " + possui + ", 4444)");
         Sql("insert into Recompensa values (4, 49, 5, 300, null, null, 0)");
-        Sql("insert into Meus_Itens values (null, 10, 49, 4444)");
+        SetItem(4444, 49, 10);
         Entrar();
         Player.Step("Quests");
     }
@@ -137,10 +138,9 @@ public class MissionsTests : World
 
     // --- Daily, weekly and monthly rewards (Recompensas) ---
 
-    void Premio(int escolha, int recQtde1, string proximo)
+    // A claim on a new world: its date is due.
+    void Premio(int escolha)
     {
-        Sql("insert into Recompensa values (100, 0, " + recQtde1 + ", 0, '2026-01-01 00:00:00', '" + proximo + "', 4444)");
-        Sql("insert into Meus_Itens values (null, 0, 12, 4444), (null, 0, 4, 4444), (null, 0, 49, 4444), (null, 0, 99, 4444), (null, 0, 74, 4444), (null, 0, 69, 4444), (null, 0, 4, 4400)");
         Sql("update Conta set Conta_Adicional1 = 'FECHADO' where Conta_Cod = 4444");
         Entrar();
         Player.Step("Recompensas.nomeItemRecompensaTipo_00" + escolha + "=" + string.Join(",", Enumerable.Repeat("Semente", 29)));
@@ -159,7 +159,7 @@ public class MissionsTests : World
     [Fact]
     public void Daily_reward_pays_items_moves_date_a_day_and_frees_the_boss()
     {
-        Premio(1, 15, "2026-01-02 00:00:00");
+        Premio(1);
         Assert.InRange(Qtde(4444, 12), 1, 3);
         Assert.Equal(3, Qtde(4444, 4));
         Assert.Equal(5, Qtde(4444, 49));
@@ -175,7 +175,7 @@ public class MissionsTests : World
     [InlineData(3, 16)]
     public void Weekly_and_monthly_rewards_move_their_date_a_week_or_a_month(int escolha, int recQtde1)
     {
-        Premio(escolha, recQtde1, "2026-01-02 00:00:00");
+        Premio(escolha);
         DateTime atual = Data("Rec_DataAtual", recQtde1);
         Assert.Equal(escolha == 2 ? atual.AddDays(7) : atual.AddMonths(1), Data("Rec_DataProximo", recQtde1));
         Assert.Equal(3, Qtde(4444, 4));
@@ -185,7 +185,7 @@ public class MissionsTests : World
     [Fact]
     public void Daily_reward_claimed_twice_before_its_date_says_so()
     {
-        Premio(1, 15, "2026-01-02 00:00:00");
+        Premio(1);
         Player.Step("Recompensas.pegarPremio");
         Assert.Equal("Você já ganhou sua Recompensa Hoje!", TextOf("lbResposta"));
         Assert.EndsWith(" hora(s)", TextOf("qtdePrecisa"));

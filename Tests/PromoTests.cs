@@ -7,7 +7,7 @@ public class PromoTests : World
     void Entrar(int contador, int pontos)
     {
         Sql("update Conta set Conta_Sexo = 'Dialogo002', Conta_NomeEquipe = 'Os Z', Conta_QtdeDerrota = " + contador + ", Conta_PontosConta = " + pontos + " where Conta_Cod = 4444");
-        Sql("insert into Meus_Itens values (null, 5, 74, 4444), (null, 0, 49, 4400)");
+        SetItem(4444, 74, 5);
         Player.Step("Login_Menu");
         Player.Step("Login_Menu.User");
         for (int i = 11; i <= 13; i++) GameObject.Find("pnlSistemas_Conta").transform.GetChild(i).gameObject.SetActive(false);

@@ -44,7 +44,8 @@ public class ServerTests : World
     [Fact]
     public void Fusion_lists_the_candidates_and_makes_the_fused_character()
     {
-        Sql("insert into Meus_Itens values (1, 2, 35, 4444), (2, 1, 36, 4444)");
+        SetItem(4444, 35, 2);
+        SetItem(4444, 36, 1);
         Fusao();
         Assert.Equal("2", TextOf("qtdeItens01Texto"));
         Assert.Equal(1, personagensLadoA.qtdeLadoA);
@@ -52,7 +53,7 @@ public class ServerTests : World
         Player.Step("realizarFusao.executar");
         Assert.Equal("Fusão realizada: Gotenks entrou na equipe!", TextOf("pnlConfirmaTroca_5"));
         Assert.Equal("Gotenks 220 170 110 1100 610 30", Scalar("select group_concat(Equipe_nome || ' ' || Equipe_ataque || ' ' || Equipe_defesa || ' ' || Equipe_ki || ' ' || Equipe_hp || ' ' || Equipe_poder_luta || ' ' || Equipe_pontos) from Personagem_equipe where Conta_Cod = 4444"));
-        Assert.Equal("1,0", Scalar("select group_concat(ItensMeu_Qtde) from Meus_Itens where Conta_Cod = 4444"));
+        Assert.Equal("1,0", Scalar("select group_concat(ItensMeu_Qtde) from Meus_Itens where Conta_Cod = 4444 and Itens_Cod in (35, 36)"));
     }
 
     [Fact]
@@ -97,12 +98,12 @@ public class ServerTests : World
     [Fact]
     public void Fusion_without_the_items_refuses()
     {
-        Sql("insert into Meus_Itens values (1, 1, 35, 4444), (2, 0, 36, 4444)");
+        SetItem(4444, 35, 1);
         Fusao();
         Player.Step("realizarFusao.executar");
         Assert.Equal("Não possui os itens da fusão", TextOf("pnlConfirmaTroca_5"));
         Assert.Equal(2L, Scalar("select count(*) from Personagem_equipe where Conta_Cod = 4444"));
-        Assert.Equal(1L, Scalar("select ItensMeu_Qtde from Meus_Itens where Itens_Cod = 35"));
+        Assert.Equal(1L, Scalar("select ItensMeu_Qtde from Meus_Itens where Conta_Cod = 4444 and Itens_Cod = 35"));
     }
 
     [Fact]

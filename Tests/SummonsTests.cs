@@ -38,12 +38,12 @@ public class SummonsTests : World
     void Dna(int qtde, string botao)
     {
         Goku();
-        Sql("insert into Meus_Itens values (null, " + qtde + ", 208, 4444)");
+        SetItem(4444, 58, qtde);
         Entrar();
         Player.Step("Dados._meuPlaneta=2");
-        Player.Step("Planeta_Saiyan.codDNA=201,202,203,204,205,206,207,208");
+        Player.Step("Planeta_Saiyan.codDNA=51,52,53,54,55,56,57,58");
         Player.Step("Planeta_Saiyan.DNA_008=" + Lista(7, 25));
-        Player.Step("Usar_DNA.codItem=208");
+        Player.Step("Usar_DNA.codItem=58");
         Player.Step("Usar_DNA");
         Player.Step("Usar_DNA." + botao);
     }
@@ -52,7 +52,7 @@ public class SummonsTests : World
     public void Dna_draws_a_character_into_the_team_and_spends_the_dna()
     {
         Dna(150, "verificaQtde08");
-        Assert.Equal(50, Qtde(208));
+        Assert.Equal(50, Qtde(58));
         Assert.Equal("Goku", (string)Scalar("select Equipe_nome from Personagem_equipe where Conta_Cod = 4444 and Dragon_Cod = 7"));
         Assert.Equal("Goku", TextOf("nomePersonagem"));
         Assert.Equal("5000", TextOf("poderLutaPersonagem"));
@@ -65,7 +65,7 @@ public class SummonsTests : World
     public void Dna_without_enough_dna_draws_nothing()
     {
         Dna(99, "verificaQtde08");
-        Assert.Equal(99, Qtde(208));
+        Assert.Equal(99, Qtde(58));
         Assert.Equal(0L, Scalar("select count(*) from Personagem_equipe"));
     }
 
@@ -103,7 +103,7 @@ public class SummonsTests : World
 
     void Esferas()
     {
-        for (int i = 40; i <= 46; i++) Sql("insert into Meus_Itens values (null, 1, " + i + ", 4444)");
+        Sql("update Meus_Itens set ItensMeu_Qtde = 1 where Conta_Cod = 4444 and Itens_Cod between 40 and 46");
         Entrar();
     }
 
@@ -135,7 +135,7 @@ public class SummonsTests : World
 
     void Energia(int energia)
     {
-        Sql("insert into Meus_Itens values (null, " + energia + ", 34, 4444)");
+        SetItem(4444, 34, energia);
         Entrar();
         Player.Step("Genkidama");
         Player.Step("Escolha_Genkidama.tipoPedido=1");
@@ -166,7 +166,7 @@ public class SummonsTests : World
 
     void Troca(int item, int qtde, int valorQtde, string abre, string botao)
     {
-        Sql("insert into Meus_Itens values (null, " + qtde + ", " + item + ", 4444), (null, 0, 47, 4444)");
+        SetItem(4444, item, qtde);
         Entrar();
         Player.Step(abre);
         Player.Step("GanhaItemPadrao.valorQtde=" + valorQtde);

@@ -49,6 +49,12 @@ public abstract class World : IDisposable
         using (SqliteConnection c = Open()) { SqliteCommand cmd = c.CreateCommand(); cmd.CommandText = sql; cmd.ExecuteNonQuery(); }
     }
 
+    /// <summary>Sets the count of an item on an account, in the row the schema ships for it (Meus_Itens).</summary>
+    protected void SetItem(int conta, int item, int qtde)
+    {
+        Sql("update Meus_Itens set ItensMeu_Qtde = " + qtde + " where Conta_Cod = " + conta + " and Itens_Cod = " + item);
+    }
+
     protected object Scalar(string sql)
     {
         using (SqliteConnection c = Open()) { SqliteCommand cmd = c.CreateCommand(); cmd.CommandText = sql; return cmd.ExecuteScalar(); }

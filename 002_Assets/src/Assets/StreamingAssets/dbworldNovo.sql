@@ -397,11 +397,26 @@ INSERT INTO Personagem_equipeluta4 VALUES (0, '', 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 
 INSERT INTO Personagem_equipeluta5 VALUES (0, '', 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '0001-01-01 00:00:00', '0001-01-01 00:00:00', 0, 4444);
 INSERT INTO Personagem_equipeluta6 VALUES (0, '', 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '0001-01-01 00:00:00', '0001-01-01 00:00:00', 0, 4444);
 
--- Selecao.Start: VIP points (4400, item 0), purchase count (4422, item 71), and the slot ItensMeu_Cod 123726
--- that marks the mission items 100-125 as already given to the account.
+-- Selecao.Start: VIP points (4400, item 0), purchase count (4422, item 71), and the slots ItensMeu_Cod 123726
+-- to 123751 that Selecao hands to the account as its mission items 100-125 (123726 marks them as given).
 INSERT INTO Meus_Itens VALUES (0, 0, 0, 4400);
 INSERT INTO Meus_Itens VALUES (0, 0, 71, 4422);
-INSERT INTO Meus_Itens VALUES (123726, 0, 0, 0);
+INSERT INTO Meus_Itens WITH RECURSIVE n(i) AS (SELECT 0 UNION ALL SELECT i + 1 FROM n WHERE i < 25)
+    SELECT 123726 + i, 0, 0, 0 FROM n;
+
+-- The player's items 0-99 (account 4444): the game reads and updates them, and inserts none.
+INSERT INTO Meus_Itens WITH RECURSIVE n(i) AS (SELECT 0 UNION ALL SELECT i + 1 FROM n WHERE i < 99)
+    SELECT i + 1, 0, i, 4444 FROM n;
+
+-- Account 4400's mission items: 1 and 49 (Promo), 3 (FinalizaMissao), 4 (mission tickets), 5-7 (the started mission).
+INSERT INTO Meus_Itens VALUES (101, 0, 1, 4400), (103, 0, 3, 4400), (104, 0, 4, 4400), (105, 0, 5, 4400),
+    (106, 0, 6, 4400), (107, 0, 7, 4400), (149, 0, 49, 4400);
+
+-- Recompensas: the daily (Rec_Qtde1 15), weekly (14) and monthly (16) reward dates of account 4444, past, so that
+-- the first claim of each is due. Rec_Cod is out of the quests' codes (Conta_Adicional3, from 0 up).
+INSERT INTO Recompensa VALUES (-1, 0, 15, 0, '2000-01-01 00:00:00', '2000-01-01 00:00:00', 4444),
+    (-2, 0, 14, 0, '2000-01-01 00:00:00', '2000-01-01 00:00:00', 4444),
+    (-3, 0, 16, 0, '2000-01-01 00:00:00', '2000-01-01 00:00:00', 4444);
 
 -- Selecao.carregarTalent*: talent levels of account 4400, Mis_Cod 0-5.
 INSERT INTO MinhasMissoes VALUES (0, 0, 4400);
