@@ -31,10 +31,16 @@ public class MissionsTests : World
         Entrar();
         Player.Step("Selecao");
         Sql("update Meus_Itens set ItensMeu_Qtde = " + tenho + " where Conta_Cod = 4444 and Itens_Cod between 101 and 119");
-        for (int i = 2; i <= 4; i++) GameObject.Find("Missoes").transform.GetChild(i).gameObject.SetActive(false); // the scene's hidden panels
-        Player.Step("VerificaMissoes.meuNivelmissao=3");
-        Player.Step("ComecaMissao");
+        Missoes();
         Player.Step("ComecaMissao.chamar");
+    }
+
+    // The mission screen: its hidden panels, the holder of the started mission and the mission's buttons.
+    static void Missoes()
+    {
+        for (int i = 2; i <= 4; i++) GameObject.Find("Missoes").transform.GetChild(i).gameObject.SetActive(false);
+        Player.Step("VerificaMissoes");
+        Player.Step("ComecaMissao");
     }
 
     [Fact]
@@ -43,7 +49,7 @@ public class MissionsTests : World
         Missao(7, 1000);
         int item = VerificaMissoes.codCoisaBuscar, precisa = VerificaMissoes.QtdePrecisaCoisaQuest;
         Assert.InRange(item, 101, 119);
-        Assert.InRange(precisa, 120, 250);
+        Assert.InRange(precisa, 15, 50);
         Assert.Equal(2, Qtde(4400, 4));
         Assert.Equal(1, Qtde(4400, 5));
         Assert.Equal(item, Qtde(4400, 6));
@@ -53,17 +59,24 @@ public class MissionsTests : World
     }
 
     [Fact]
-    public void Finish_mission_takes_the_items_and_pays_by_level()
+    public void Started_mission_goes_on_after_a_restart_and_its_finish_pays_by_level()
     {
         Missao(5, 1000);
+        Restart();
+        Entrar();
+        Missoes();
+        Player.Step("ComecaMissao.chamarMissao");
+        Assert.Equal(0, Qtde(4400, 4));
         int item = VerificaMissoes.codCoisaBuscar, precisa = VerificaMissoes.QtdePrecisaCoisaQuest;
+        Assert.InRange(item, 101, 119);
+        Assert.Equal(precisa.ToString(), TextOf("Missoes_0_3"));
         Player.Step("FinalizaMissao");
         Player.Step("FinalizaMissao.finalizarMissao");
         Assert.Equal(1000 - precisa, Qtde(4444, item));
-        Assert.Equal(70L, Scalar("select Conta_ZGold from Conta where Conta_Cod = 4444"));
-        Assert.Equal(170L, Scalar("select Conta_ZSilver from Conta where Conta_Cod = 4444"));
-        Assert.Equal(3L, Scalar("select Conta_PontosConta from Conta where Conta_Cod = 4444"));
-        Assert.Equal(3, Qtde(4444, 74));
+        Assert.Equal(50L, Scalar("select Conta_ZGold from Conta where Conta_Cod = 4444"));
+        Assert.Equal(110L, Scalar("select Conta_ZSilver from Conta where Conta_Cod = 4444"));
+        Assert.Equal(1L, Scalar("select Conta_PontosConta from Conta where Conta_Cod = 4444"));
+        Assert.Equal(1, Qtde(4444, 74));
         Assert.Equal(0, Qtde(4400, 7));
         Assert.True(Painel("Missoes", 4));
         Assert.False(Painel("Missoes", 3));

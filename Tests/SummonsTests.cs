@@ -195,10 +195,9 @@ public class SummonsTests : World
     [Fact]
     public void Army_exchange_spends_army_points_and_pays_by_mission_level()
     {
-        Player.Step("Verifica_Trabalho.meuNivelmissao=3");
         Troca(4, 6000, 5000, "Verifica_Trabalho", "ChamarVerificacaoArmy");
         Assert.Equal(1000, Qtde(4));
-        Assert.Equal(9, Qtde(47));
-        Assert.Equal("3X", TextOf("painelItem_0_3_0"));
+        Assert.Equal(3, Qtde(47));
+        Assert.Equal("1X", TextOf("painelItem_0_3_0"));
     }
 }

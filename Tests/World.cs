@@ -26,6 +26,13 @@ public abstract class World : IDisposable
         File.Copy(Path.Combine(Application.dataPath, "StreamingAssets/dbworldNovo.db"), db);
     }
 
+    // The app closed and opened again on the same world.
+    protected void Restart()
+    {
+        StartApp();
+        Player.Begin(data);
+    }
+
     // Each test is a new start of the app: the game's statics are put back to their values at the first start.
     static void StartApp()
     {

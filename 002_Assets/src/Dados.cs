@@ -17,11 +17,16 @@ public class Dados {
 
 	//Quantidade do item na conta logada (Meus_Itens)
 	public static int qtdeItem(int codItem) {
+		return qtdeItem(codItem, _id);
+	}
+
+	//Quantidade do item na conta dada
+	public static int qtdeItem(int codItem, int conta) {
 		IDbConnection dbconn = new SqliteConnection("URI=file:" + Application.persistentDataPath + "/dbworldNovo.db");
 		dbconn.Open();
 		IDbCommand dbcmd = dbconn.CreateCommand();
 		dbcmd.CommandText = "SELECT * FROM Meus_Itens WHERE Itens_Cod = " + codItem + " AND Conta_Cod = @Conta_Cod";
-		dbcmd.Parameters.Add(new SqliteParameter("@Conta_Cod", _id));
+		dbcmd.Parameters.Add(new SqliteParameter("@Conta_Cod", conta));
 		IDataReader reader = dbcmd.ExecuteReader();
 		int qtde = 0;
 		while (reader.Read()) {

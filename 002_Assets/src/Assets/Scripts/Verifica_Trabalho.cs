@@ -3,7 +3,7 @@ using UnityEngine;
 //Army points (item 4) da conta, nivel de missao e batalhas Freeza
 public class Verifica_Trabalho : MonoBehaviour {
 
-	public static int qtdeItemMissao, meuNivelmissao, qtdeBattleFreeza;
+	public static int qtdeItemMissao, meuNivelmissao = 1, qtdeBattleFreeza;
 
 	void Awake(){
 		carregarItens();
