@@ -21,13 +21,29 @@ public class ServerTests : World
 
     void Fusao()
     {
-        Login();
         Reservas();
         Sql("insert into Dragon_List (Dragon_Cod, Dragon_nome) values (1085, 'Gotenks')");
+        TelaFusao(true);
+    }
+
+    // Login, then the fusion screen; `escolher` picks Kid Goten as A and Kid Trunks as B.
+    void TelaFusao(bool escolher)
+    {
+        Login();
         foreach (string s in new[] { "selecionarFusao.numeroPerso=1085", "selecionarFusao", "selecionarFusao.abrirDetalhes", "mostrarPersonagens",
-            "mostrarPersonagens.chamarPersonagens", "personagensLadoA", "personagensLadoB", "verificaItens", "cancelaPontos", "realizarFusao",
-            "PersoA_0/Value.escolherPersonagemA", "PersoB_0/Value.escolherPersonagemB" })
+            "mostrarPersonagens.chamarPersonagens", "personagensLadoA", "personagensLadoB", "verificaItens", "cancelaPontos", "realizarFusao" })
             Player.Step(s);
+        if (escolher)
+        {
+            Player.Step("PersoA_0/Value.escolherPersonagemA");
+            Player.Step("PersoB_0/Value.escolherPersonagemB");
+        }
+    }
+
+    object EquipeEItens()
+    {
+        return Scalar("select (select group_concat(Equipe_nome) from Personagem_equipe where Conta_Cod = 4444) || ' / ' || " +
+            "(select group_concat(ItensMeu_Qtde) from Meus_Itens where Conta_Cod = 4444 and Itens_Cod in (35, 36))");
     }
 
     void Sacrificio(int slot)
@@ -104,6 +120,30 @@ public class ServerTests : World
         Assert.Equal("Não possui os itens da fusão", TextOf("pnlConfirmaTroca_5"));
         Assert.Equal(2L, Scalar("select count(*) from Personagem_equipe where Conta_Cod = 4444"));
         Assert.Equal(1L, Scalar("select ItensMeu_Qtde from Meus_Itens where Conta_Cod = 4444 and Itens_Cod = 35"));
+    }
+
+    [Fact]
+    public void Fusion_fuses_only_a_picked_pair_with_its_totals()
+    {
+        SetItem(4444, 35, 5);
+        SetItem(4444, 36, 5);
+        Reservas();
+        Sql("insert into Dragon_List (Dragon_Cod, Dragon_nome) values (1085, 'Gotenks')");
+        TelaFusao(false);
+        Player.Step("realizarFusao.executar");
+        Assert.Equal("Kid Goten,Kid Trunks / 5,5", EquipeEItens());
+
+        Restart();
+        TelaFusao(true);
+        Player.Step("cancelaPontos.cancelar");
+        Player.Step("realizarFusao.executar");
+        Assert.Equal("Kid Goten,Kid Trunks / 5,5", EquipeEItens());
+
+        Restart();
+        TelaFusao(true);
+        Player.Step("realizarFusao.executar");
+        Player.Step("realizarFusao.executar");
+        Assert.Equal("Gotenks / 4,4", EquipeEItens());
     }
 
     [Fact]

@@ -29,6 +29,8 @@ public class realizarFusao : MonoBehaviour
 	}
 
 	public void executar(){
+		//So funde um A e um B escolhidos (Value.escolherPersonagemA/B), com os totais deles
+		if (Value.contadorPersoA < 1 || Value.contadorPersoB < 1 || Sacrificio.totalHP <= 0) return;
 		ConectarAoServer(_linhaDeConexao);
 		if (verificaItens.qtdeItens01 > 0 && verificaItens.qtdeItens02 > 0) {
 			//Nome do personagem da fusao
