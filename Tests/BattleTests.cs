@@ -311,12 +311,17 @@ public class BattleTests : World
     }
 
     [Fact]
-    public void The_ad_button_gives_nothing()
+    public void The_ad_button_restores_the_enemy_and_counts_the_battle_but_gives_nothing()
     {
         Sql("update Conta set Conta_Zenis = 500 where Conta_Cod = 4444");
         Luta();
+        Player.Step("Ataque_Normal");
+        Player.Step("Ataque_Normal.atacar");
+        Assert.True(Dados_Batalha._Inimigo_HP < 2000m);
         Player.Step("fugir");
         Player.Step("fugir.ShowADS");
+        Assert.Equal(2000m, Dados_Batalha._Inimigo_HP);
+        Assert.Equal(1, Dados.contaBattle);
         Assert.Equal(500, Zenis());
         Assert.Empty(EngineHost.ScenesLoaded);
     }

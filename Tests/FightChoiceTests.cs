@@ -38,6 +38,15 @@ public class FightChoiceTests : World
         return GameObject.Find(objectName).transform.GetChild(child).gameObject.activeSelf;
     }
 
+    // Clicks with the panel hidden, as the scene has it; true where the click showed it.
+    static bool Shows(string step, string objectName, int child)
+    {
+        GameObject panel = GameObject.Find(objectName).transform.GetChild(child).gameObject;
+        panel.SetActive(false);
+        Player.Step(step);
+        return panel.activeSelf;
+    }
+
     static bool Batalha()
     {
         return EngineHost.ScenesLoaded.Contains("Tela_Batalha");
@@ -191,10 +200,9 @@ public class FightChoiceTests : World
         Player.Step("VerificaTorneio");
         Player.Step("Escolha_Luta_Torneio.codInimigo=" + Dez);
         Player.Step("Escolha_Luta_Torneio");
-        Player.Step("Escolha_Luta_Torneio.Rank01");
+        Assert.True(Shows("Escolha_Luta_Torneio.Rank01", "FalasKaio", 0));
         Assert.Equal(3L, Item(49));
         Assert.Equal(11, Escolha_Luta_Torneio.tipoResultadoBattle);
-        Assert.True(Active("FalasKaio", 0));
         Assert.NotEqual("", GameObject.Find("FalasKaio").transform.GetChild(0).GetChild(3).GetComponent<UnityEngine.UI.Text>().text);
         Assert.InRange(Dados_Batalha._Inimigo_Cod, 490, 509);
         Assert.Equal(10, Inicio_Batalha.qtdeInimigosVivos);
@@ -297,8 +305,10 @@ public class FightChoiceTests : World
         Player.Step("verificaQtdePontos");
         Player.Step("Luta_ViagemTempo.qtdeNivel=20");
         Player.Step("Luta_ViagemTempo");
+        GameObject falta = GameObject.Find("Luta_ViagemTempo").GetComponent<Luta_ViagemTempo>().falta;
+        falta.SetActive(false);
         Player.Step("Luta_ViagemTempo.chamarLuta");
-        Assert.True(GameObject.Find("falta").activeSelf);
+        Assert.True(falta.activeSelf);
         Assert.False(Batalha());
     }
 
@@ -308,8 +318,7 @@ public class FightChoiceTests : World
         Login("Conta_Adicional2 = 50, Conta_ZSilver = 400");
         Player.Step("Escolha_LutaBattleArena.codInimigo=" + Dez);
         Player.Step("Escolha_LutaBattleArena");
-        Player.Step("Escolha_LutaBattleArena.TipoZSilver");
-        Assert.True(Active("Falhas", 0));
+        Assert.True(Shows("Escolha_LutaBattleArena.TipoZSilver", "Falhas", 0));
         Assert.Equal(400L, Conta("Conta_ZSilver"));
         Assert.False(Batalha());
     }
@@ -337,8 +346,7 @@ public class FightChoiceTests : World
         Player.Step("VerificaTorneio");
         Player.Step("Escolha_Luta_Torneio.codInimigo=" + Dez);
         Player.Step("Escolha_Luta_Torneio");
-        Player.Step("Escolha_Luta_Torneio.Rank00");
-        Assert.True(Active("Falhas", 1));
+        Assert.True(Shows("Escolha_Luta_Torneio.Rank00", "Falhas", 1));
         Assert.Equal(5L, Item(49));
         Assert.False(Batalha());
     }
@@ -352,8 +360,7 @@ public class FightChoiceTests : World
         Player.Step("VerificaTorneio");
         Player.Step("Escolha_Luta_Torneio.codInimigo=" + Dez);
         Player.Step("Escolha_Luta_Torneio");
-        Player.Step("Escolha_Luta_Torneio.Rank01");
-        Assert.True(Active("Falhas", 0));
+        Assert.True(Shows("Escolha_Luta_Torneio.Rank01", "Falhas", 0));
         Assert.Equal(1L, Item(49));
         Assert.False(Batalha());
     }
@@ -365,8 +372,7 @@ public class FightChoiceTests : World
         Player.Step("Selecao");
         Player.Step("Escolha_Luta_Torneio.codInimigo=" + Dez);
         Player.Step("Escolha_Luta_Torneio");
-        Player.Step("Escolha_Luta_Torneio.lutaNatal");
-        Assert.True(Active("Falhas", 3));
+        Assert.True(Shows("Escolha_Luta_Torneio.lutaNatal", "Falhas", 3));
         Assert.False(Batalha());
         Sql("update Dragon_List set Dragon_nome = 'Papai Noel' where Dragon_Cod = 1");
         Player.Step("Selecao");

@@ -97,7 +97,8 @@ public class ServerTests : World
     public void Rankings_list_the_accounts_and_the_top_fighters()
     {
         Sql("update Conta set Conta_PontosConta = 120 where Conta_Cod = 4444");
-        Sql("insert into Conta (Conta_Cod, Conta_NomeEquipe, Conta_PontosConta, Conta_QtdeVitoria) values (4500, 'Tigres', 300, 0), (4600, 'Leoes', 500, 0), (4410, 'Casa', 0, 7)");
+        Sql("update Conta set Conta_PontosConta = 900 where Conta_Cod = 4400");
+        Sql("insert into Conta (Conta_Cod, Conta_NomeEquipe, Conta_PontosConta, Conta_QtdeVitoria) values (4500, 'Tigres', 300, 0), (4600, 'Leoes', 500, 0), (4410, 'Casa', 0, 7), (4700, 'Zero', 0, 0)");
         Sql("insert into Personagem_equipeluta1 (EquipeLuta_nome, EquipeLuta_poder_luta, Dragon_Cod, Conta_Cod) values ('Goku', 15000, 1, 4500), ('Vegeta', 22000, 2, 4600)");
         Login();
         Player.Step("Rank_Geral");
@@ -174,15 +175,5 @@ public class ServerTests : World
         Sacrificio(1);
         Assert.Equal("Personagem está Treinando na Sala do Tempo", TextOf("persoInfo_3"));
         Assert.False(EngineHost.All<selecionaSacrifcio>().First().persoReserva.activeSelf);
-    }
-
-    [Fact]
-    public void Ranking_leaves_out_the_accounts_the_query_excludes()
-    {
-        Sql("update Conta set Conta_PontosConta = 900 where Conta_Cod = 4400");
-        Sql("insert into Conta (Conta_Cod, Conta_NomeEquipe, Conta_PontosConta) values (4500, 'Tigres', 300), (4410, 'Casa', 50), (4700, 'Zero', 0)");
-        Login();
-        Player.Step("Rank_Geral");
-        Assert.Equal("\n1 º Lugar: Tigres - 300 pontos", TextOf("textoRank"));
     }
 }

@@ -119,6 +119,7 @@ public class TeamTests : World
         Assert.Equal("Card Piccolo", TextOf("meuCard_1"));
         Assert.Equal("12", TextOf("meuCard_5_0"));
         Assert.Equal("10", TextOf("meuCard_6_0"));
+        GameObject.Find("Testando").transform.GetChild(0).gameObject.SetActive(false);
         Player.Step("Perso_0/selecionarCard.abrirTroca");
         Assert.True(Active("Testando", 0));
         Assert.False(Active("Card", 0));
