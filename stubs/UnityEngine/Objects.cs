@@ -27,17 +27,8 @@ namespace UnityEngine
             if (go != null) go.transform.position = position;
             return copy;
         }
-        public static Object Instantiate(Object original, Transform parent) { return EngineHost.Copy(original, parent); }
-        public static T Instantiate<T>(T original) where T : Object { return (T)EngineHost.Copy(original, null); }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)EngineHost.Copy(original, parent); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            return (T)Instantiate((Object)original, position, rotation);
-        }
 
         public static void Destroy(Object obj) { EngineHost.Destroy(obj); }
-        public static void Destroy(Object obj, float t) { EngineHost.Destroy(obj); }
-        public static void DontDestroyOnLoad(Object target) { }
     }
 
     public class GameObject : Object
@@ -46,7 +37,6 @@ namespace UnityEngine
         bool _active = true;
         public string tag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
@@ -95,7 +85,6 @@ namespace UnityEngine
             }
             return GetComponent<T>();
         }
-        public bool CompareTag(string t) { return tag == t; }
 
         public static GameObject Find(string name) { return EngineHost.Find(name); }
         public static GameObject FindGameObjectWithTag(string tag) { return EngineHost.FindWithTag(tag); }
@@ -115,21 +104,17 @@ namespace UnityEngine
 
         public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
         public T GetComponentInChildren<T>() where T : Component { return gameObject.GetComponentInChildren<T>(); }
-        public bool CompareTag(string t) { return gameObject.tag == t; }
-        public void SendMessage(string methodName) { EngineHost.Call(this, methodName); }
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal readonly List<Transform> children = new List<Transform>();
         Transform _parent;
         public Vector3 position;
-        public Vector3 localPosition;
         public Vector3 localScale = new Vector3(1, 1, 1);
         public Quaternion rotation = Quaternion.identity;
 
         public Transform parent { get { return _parent; } set { SetParent(value); } }
-        public int childCount { get { return children.Count; } }
 
         public void SetParent(Transform p) { SetParent(p, true); }
         public void SetParent(Transform p, bool worldPositionStays)
@@ -164,14 +149,11 @@ namespace UnityEngine
 
         public void Translate(Vector3 v) { position = position + v; }
         public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-
-        public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
     }
 
     public class RectTransform : Transform
     {
         public Vector2 anchoredPosition;
-        public Vector2 sizeDelta;
     }
 
     public class Behaviour : Component
@@ -202,14 +184,10 @@ namespace UnityEngine
         internal bool awoken, started;
 
         public Coroutine StartCoroutine(IEnumerator routine) { return EngineHost.StartRoutine(this, routine); }
-        public Coroutine StartCoroutine(string methodName) { return StartCoroutine((IEnumerator)EngineHost.Call(this, methodName)); }
-        public void StopAllCoroutines() { EngineHost.Routines.RemoveAll(r => r.owner == this); }
 
         public void Invoke(string methodName, float time) { EngineHost.Later(this, methodName, time, -1); }
         public void InvokeRepeating(string methodName, float time, float repeatRate) { EngineHost.Later(this, methodName, time, repeatRate); }
         public void CancelInvoke() { EngineHost.Invokes.RemoveAll(i => i.owner == this); }
-        public void CancelInvoke(string methodName) { EngineHost.Invokes.RemoveAll(i => i.owner == this && i.method == methodName); }
-        public bool IsInvoking(string methodName) { return EngineHost.Invokes.Any(i => i.owner == this && i.method == methodName); }
 
         public static void print(object message) { Debug.Log(message); }
     }
