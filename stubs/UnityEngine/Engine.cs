@@ -131,56 +131,13 @@ namespace UnityEngine
         public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
     }
 
-    // The screen as a blank picture of the screen's size.
+    // The screen as a blank placeholder: its PNG is empty.
     public class Texture2D : Object
     {
-        readonly int width, height;
-
-        public Texture2D(int width, int height, TextureFormat format, bool mipChain) { this.width = width; this.height = height; }
+        public Texture2D(int width, int height, TextureFormat format, bool mipChain) { }
         public void ReadPixels(Rect source, int destX, int destY) { }
         public void Apply() { }
-
-        public byte[] EncodeToPNG()
-        {
-            MemoryStream png = new MemoryStream();
-            png.Write(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 }, 0, 8);
-            byte[] header = new byte[13];
-            Big(header, 0, (uint)width);
-            Big(header, 4, (uint)height);
-            header[8] = 8;
-            header[9] = 2;
-            Chunk(png, "IHDR", header);
-            MemoryStream raw = new MemoryStream();
-            using (var z = new System.IO.Compression.ZLibStream(raw, System.IO.Compression.CompressionLevel.Fastest, true))
-                for (int y = 0; y < height; y++) z.Write(new byte[1 + width * 3], 0, 1 + width * 3);
-            Chunk(png, "IDAT", raw.ToArray());
-            Chunk(png, "IEND", new byte[0]);
-            return png.ToArray();
-        }
-
-        static void Big(byte[] b, int at, uint v)
-        {
-            b[at] = (byte)(v >> 24); b[at + 1] = (byte)(v >> 16); b[at + 2] = (byte)(v >> 8); b[at + 3] = (byte)v;
-        }
-
-        static void Chunk(Stream s, string type, byte[] data)
-        {
-            byte[] head = new byte[8];
-            Big(head, 0, (uint)data.Length);
-            byte[] body = System.Text.Encoding.ASCII.GetBytes(type).Concat(data).ToArray();
-            Array.Copy(body, 0, head, 4, 4);
-            s.Write(head, 0, 8);
-            s.Write(data, 0, data.Length);
-            uint crc = 0xFFFFFFFF;
-            foreach (byte x in body)
-            {
-                crc ^= x;
-                for (int k = 0; k < 8; k++) crc = (crc & 1) != 0 ? 0xEDB88320 ^ (crc >> 1) : crc >> 1;
-            }
-            byte[] tail = new byte[4];
-            Big(tail, 0, ~crc);
-            s.Write(tail, 0, 4);
-        }
+        public byte[] EncodeToPNG() { return new byte[0]; }
     }
 
     public struct Vector2
