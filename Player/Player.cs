@@ -125,8 +125,7 @@ public static class Player
         object[] values = m.GetParameters().Select((p, i) => Parse(p.ParameterType, args[i].Trim())).ToArray();
         Component target2 = m.IsStatic ? null : Screen(t, objectName);
         if (!m.IsStatic && target2 == null) throw new InvalidOperationException("no " + t.Name + (objectName == null ? " open" : " on " + objectName));
-        object result = EngineHost.Invoke(m, target2, values);
-        if (result is System.Collections.IEnumerator) ((MonoBehaviour)target2).StartCoroutine((System.Collections.IEnumerator)result);
+        EngineHost.Invoke(m, target2, values);
     }
 
     static Type GameType(string name)
