@@ -119,8 +119,7 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
-        public void SetBool(string name, bool value) { bools[name] = value; }
+        public void SetBool(string name, bool value) { }
     }
 
     public enum TextureFormat { RGB24 = 3 }
