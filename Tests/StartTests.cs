@@ -48,6 +48,7 @@ public class StartTests : World
         Assert.Equal("7", TextOf("zGold"));
         Assert.Equal(367, Dados._perso1);
         Assert.Equal(3, Dados._dadosResets);
+        Assert.Equal(26L, Scalar("select count(*) from Meus_Itens where Conta_Cod = 4444 and Itens_Cod between 100 and 125"));
     }
 
     [Fact]
