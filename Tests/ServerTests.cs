@@ -19,11 +19,11 @@ public class ServerTests : World
             "(10, 'Kid Goten', 100, 80, 50, 500, 280, 10, 181, 4444), (20, 'Kid Trunks', 120, 90, 60, 600, 330, 20, 149, 4444), (30, 'Kid Goten', 1, 1, 1, 1, 2, 0, 182, 4500)");
     }
 
-    void Fusao()
+    void Fusao(bool escolher = true)
     {
         Reservas();
         Sql("insert into Dragon_List (Dragon_Cod, Dragon_nome) values (1085, 'Gotenks')");
-        TelaFusao(true);
+        TelaFusao(escolher);
     }
 
     // Login, then the fusion screen; `escolher` picks Kid Goten as A and Kid Trunks as B.
@@ -128,9 +128,7 @@ public class ServerTests : World
     {
         SetItem(4444, 35, 5);
         SetItem(4444, 36, 5);
-        Reservas();
-        Sql("insert into Dragon_List (Dragon_Cod, Dragon_nome) values (1085, 'Gotenks')");
-        TelaFusao(false);
+        Fusao(false);
         Player.Step("realizarFusao.executar");
         Assert.Equal("Kid Goten,Kid Trunks / 5,5", EquipeEItens());
 
