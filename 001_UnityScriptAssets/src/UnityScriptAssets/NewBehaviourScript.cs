@@ -25,11 +25,23 @@ public class NewBehaviourScript : MonoBehaviour
 		}
 		// avisar que terminou de executar WWW e pegar valores retornados
 		yield return myExtIPWWW;
+		if (!string.IsNullOrEmpty(myExtIPWWW.error))
+		{
+			yield break;
+		}
 		// guardar os valores retornados em uma variável
 		string myExtIP = myExtIPWWW.data;
+		if (myExtIP == null || myExtIP.IndexOf(":") < 0)
+		{
+			yield break;
+		}
 		// pegar apenas valores depois dos dois pontos (exemplo- CurrentIP: 192.168.100.150)
 		myExtIP = myExtIP.Substring(myExtIP.IndexOf(":") + 1);
 		// pegar apenas valores antes do menor <
+		if (myExtIP.IndexOf("<") < 0)
+		{
+			yield break;
+		}
 		myExtIP = myExtIP.Substring(0, myExtIP.IndexOf("<"));
 		// show my ip
 		print(myExtIP);
