@@ -501,6 +501,7 @@ public class Defesa : MonoBehaviour
         {
             danoPersonagem.text = "ERROU!";
         }
+        verificarSobrevivencia();
         Debug.Log("Dano Causado no Personagem foi: " + x);
         Invoke("voltarAtaqueInimigo", 1.2F);
     }
@@ -572,6 +573,7 @@ public class Defesa : MonoBehaviour
         {
             danoPersonagem.text = "ERROU!";
         }
+        verificarSobrevivencia();
         Debug.Log("Dano Causado no Personagem foi: " + x);
         Invoke("voltarAtaqueInimigo", 1.4F);
     }
@@ -646,7 +648,15 @@ public class Defesa : MonoBehaviour
         Inicio_Batalha.solarFlare = 0;
         solarFlareAnimacao.SetActive(false);
 
-        if(Inicio_Batalha._persoPrincipal_HP <= 0 && Inicio_Batalha.last == true)
+        verificarSobrevivencia();
+
+        Debug.Log("Dano Causado no Personagem foi: " + x);
+        Invoke("voltarAtaqueInimigo", 1.4F);
+    }
+
+    private void verificarSobrevivencia()
+    {
+        if (Inicio_Batalha._persoPrincipal_HP <= 0 && Inicio_Batalha.last == true)
         {
             Inicio_Batalha._persoPrincipal_HP = 1;
             Inicio_Batalha.last = false;
@@ -654,12 +664,9 @@ public class Defesa : MonoBehaviour
 
         if (Inicio_Batalha._persoPrincipal_HP <= 0 && Inicio_Batalha.revival == true)
         {
-            Inicio_Batalha._persoPrincipal_HP = Inicio_Batalha._persoPrincipalBackup_HP / 50 / 100;
+            Inicio_Batalha._persoPrincipal_HP = Inicio_Batalha._persoPrincipalBackup_HP * 50 / 100;
             Inicio_Batalha.revival = false;
         }
-
-        Debug.Log("Dano Causado no Personagem foi: " + x);
-        Invoke("voltarAtaqueInimigo", 1.4F);
     }
 
     public void diminuirBarraVidaPersonagem()
