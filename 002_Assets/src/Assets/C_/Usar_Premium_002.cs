@@ -64,6 +64,9 @@ public class Usar_Premium_002: MonoBehaviour{
 		// Inicia a conexão com o Banco
 		GenerateConnectionString ("dbworldNovo.db");
 		String stringConexao = _stringDeConexao;
+		if (dbconn != null) {
+			dbconn.Close ();
+		}
 		dbconn = new SqliteConnection(stringConexao);
 		dbconn.Open();
 	}
