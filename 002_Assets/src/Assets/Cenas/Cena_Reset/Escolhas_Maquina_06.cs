@@ -614,6 +614,10 @@ public class Escolhas_Maquina_06 : MonoBehaviour {
 	//Atualizar nos 
 	public void atualizarDinheiro()
 	{
+		if (dbconn == null || dbconn.State != ConnectionState.Open)
+		{
+			ConectarAoServer();
+		}
 		IDbCommand comando = dbconn.CreateCommand();
 		comando.CommandText = "SELECT * FROM CONTA WHERE Conta_Cod = @id";
 		AdicionarParametro(comando, "@id", Dados._id);
@@ -670,15 +674,15 @@ public class Escolhas_Maquina_06 : MonoBehaviour {
 	public void atualizarStatus(){
 
         int medalhaAnterior = 0;
-        if(Dados_Personagem_01._medalha_ouro > 0)
+        if(Dados_Personagem_06._medalha_ouro > 0)
         {
-            medalhaAnterior = Dados_Personagem_01._medalha_prata;
+            medalhaAnterior = Dados_Personagem_06._medalha_prata;
         }
 
         int medalhaRandon = UnityEngine.Random.Range(0,50);
         if(medalhaRandon >= 20 && medalhaRandon <= 25)
         {
-            medalhaAnterior = Dados_Personagem_01._medalha_prata;
+            medalhaAnterior = Dados_Personagem_06._medalha_prata;
         }
 
         
