@@ -157,7 +157,7 @@ public partial class Ataque_Magia : MonoBehaviour {
 
 		decimal varControl = (Inicio_Batalha._persoPrincipal_Ataque * 5);
 
-		Inicio_Batalha._persoPrincipal_Ataque += Inicio_Batalha._persoPrincipal_Ataque;
+		Inicio_Batalha._persoPrincipal_Ataque += varControl;
 		varControl = 0;
 
 		varControl = (Inicio_Batalha._persoPrincipal_Defesa * 5);
