@@ -104,6 +104,15 @@ public class Escolhas_Sala_01 : MonoBehaviour
 
 	}
 
+	private void OnDestroy()
+	{
+		if (dbconn != null)
+		{
+			dbconn.Close();
+			dbconn.Dispose();
+		}
+	}
+
 
 	public void escolha()
     {
@@ -1201,6 +1210,9 @@ private void SairDoServer()
 	dbconn.Close();
 
 	print("ConexãoFechada"); 
+
+	// Reabre para as próximas operações da cena; a liberação final ocorre em OnDestroy
+	ConectarAoServer();
 
 }
 
