@@ -333,6 +333,7 @@ public class Escolhas_Sala_04 : MonoBehaviour {
 
     public void chamarTermino()
     {
+        if (dbconn == null || dbconn.State != ConnectionState.Open) ConectarAoServer();
         Debug.Log("Meu Treino Escolhido: " + Dados_Personagem_04._treinoOffLine);
 
         if (Dados_Personagem_04._treinoOffLine == 1)
@@ -416,6 +417,7 @@ public class Escolhas_Sala_04 : MonoBehaviour {
         if (Dados._ZGold >= 350)
         {
             Debug.Log("Entrou: ");
+            if (dbconn == null || dbconn.State != ConnectionState.Open) ConectarAoServer();
             if (Dados_Personagem_04._treinoOffLine == 1)
             {
                 falaEncerrar.SetActive(false);
