@@ -797,7 +797,7 @@ public class Inicio_Batalha : MonoBehaviour {
 		//**_persoPrincipal_Cod 045
 		//Soma do Personagem Principal
 		_persoPrincipal_HP = _persoPrincipal_HP + (_persoPrincipal_HP*10)/100;
-		_persoPrincipalBackup_HP = Dados_Batalha._perso01_HP;
+		_persoPrincipalBackup_HP = _persoPrincipal_HP;
 		
 		Dados_Batalha._perso02_HP = Dados_Batalha._perso02_HP + (Dados_Batalha._perso02_HP*10)/100;
 		Dados_Batalha._perso03_HP = Dados_Batalha._perso03_HP + (Dados_Batalha._perso03_HP*10)/100;
