@@ -69,6 +69,7 @@ public class Sacrificio : MonoBehaviour
 
 
     public void chamar(){
+		ConectarAoServer();
 		Inst();
 	}
 
