@@ -89,6 +89,7 @@ public class VERIFICAwHISS : MonoBehaviour
     {
         IDbCommand dbCmd = dbconn.CreateCommand();
         int qtdeItem = 0;
+        bool remover = false;
 
         dbCmd.CommandText = "SELECT * FROM Meus_Itens WHERE Itens_Cod =74 AND Conta_Cod = :contaCod";
         AdicionarParametro(dbCmd, ":contaCod", Dados._id);
@@ -100,7 +101,7 @@ public class VERIFICAwHISS : MonoBehaviour
 
             if (qtdeItem > 500)
             {
-                itemRemove();
+                remover = true;
 				qtdeItemWhiss = 500;
             }
 
@@ -109,6 +110,10 @@ public class VERIFICAwHISS : MonoBehaviour
         reader.Close();
         reader = null;
         SairDoServer(); //Fecha o DB
+        if (remover)
+        {
+            itemRemove();
+        }
     }
 
     public void premioRank02()
