@@ -1099,6 +1099,16 @@ public class Escolhas_Sala_02 : MonoBehaviour
 		dbconn.Dispose(); 
 		dbconn.Close();
 		Debug.Log("ConexãoFechada");
+		ConectarAoServer();
+	}
+
+	void OnDestroy()
+	{
+		if (dbconn != null)
+		{
+			dbconn.Close();
+			dbconn.Dispose();
+		}
 	}
 
 	//Hora do Server NTP
