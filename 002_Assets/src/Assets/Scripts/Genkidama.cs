@@ -89,12 +89,12 @@ public class Genkidama : MonoBehaviour {
         int codItem = 34;
         if(qtdeEnergia < 0){
             IDbCommand comando = dbconn.CreateCommand();
-            comando.CommandText = "update Meus_Itens set ItensMeu_Qtde = ItensMeu_Qtde +" + valor + " where Itens_Cod = 34 AND Conta_Cod = @Conta_Cod";
+            comando.CommandText = "update Meus_Itens set ItensMeu_Qtde = " + valor + " where Itens_Cod = 34 AND Conta_Cod = @Conta_Cod";
             comando.Parameters.Add(new SqliteParameter("@Conta_Cod", Dados._id));
             comando.ExecuteNonQuery();
             comando.Dispose();
             IDbCommand comando1 = dbconn.CreateCommand();
-            comando1.CommandText = "update Meus_Itens set ItensMeu_Qtde = ItensMeu_Qtde +" + valor + " where Conta_Cod = @Conta_Cod AND Itens_Cod = '" + codItem + "'"; 
+            comando1.CommandText = "update Meus_Itens set ItensMeu_Qtde = " + valor + " where Conta_Cod = @Conta_Cod AND Itens_Cod = '" + codItem + "'"; 
             comando1.Parameters.Add(new SqliteParameter("@Conta_Cod", Dados._id));
             comando1.ExecuteNonQuery();
             comando1.Dispose();
