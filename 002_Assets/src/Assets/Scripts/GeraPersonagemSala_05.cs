@@ -77,7 +77,7 @@ public class GeraPersonagemSala_05 : MonoBehaviour {
 			{
 			tempo -= Time.deltaTime;
 			numeroData-=numeroData * Time.deltaTime * 0.000289f;
-			qtdeResets.text=((int)tempo/60/60).ToString("00")+":"+((int)numeroData).ToString("00")+":"+((int)tempo%60).ToString("00");
+			qtdeResets.text=((int)tempo/60/60).ToString("00")+":"+((int)tempo/60%60).ToString("00")+":"+((int)tempo%60).ToString("00");
 				if(numeroData<=0)
 				{
 					numeroData=60f;
@@ -164,7 +164,7 @@ public class GeraPersonagemSala_05 : MonoBehaviour {
 			}catch(Exception excp)
 			{
 				Debug.Log(excp);
-				
+				return;
 			}
 			
 			
