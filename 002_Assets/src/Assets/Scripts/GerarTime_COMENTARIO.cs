@@ -89,7 +89,7 @@ public class GeraPersonagemSala_06 : MonoBehaviour {
             
             numeroData = numeroData - ((numeroData * Time.deltaTime) * 0.000289F);
 
-            qtdeResets.text = (((int)tempo / 60 / 60).ToString("00") + ":" + ((int)numeroData).ToString("00") + ":" + ((int)tempo % 60).ToString("00"));
+            qtdeResets.text = (((int)tempo / 60 / 60).ToString("00") + ":" + ((int)tempo / 60 % 60).ToString("00") + ":" + ((int)tempo % 60).ToString("00"));
             if (numeroData <= 0)
             {
                 numeroData = 60;
@@ -188,6 +188,7 @@ public class GeraPersonagemSala_06 : MonoBehaviour {
             catch(Exception er)
             {
                 Debug.Log(er);
+                return;
             }
 
 
