@@ -181,6 +181,7 @@ public class Personagem05 : MonoBehaviour
         cmnd_read2.CommandText = "SELECT * FROM Personagem_equipeLuta5   WHERE Conta_Cod = @id";
         AdicionarParametro(cmnd_read2, "@id", Dados._id);
         IDataReader reader2 = cmnd_read2.ExecuteReader();
+        string codLevelCorrigir = null;
 
         //Le os registro retornados do select
         while (reader2.Read())
@@ -230,12 +231,7 @@ public class Personagem05 : MonoBehaviour
             }
             catch
             {
-                ConectarAoServer();
-                IDbCommand updateSQL = dbconn.CreateCommand();
-                updateSQL.CommandText = "update Personagem_equipeluta5 set EquipeLuta_level = 2000000000 "
-                    + " where EquipeLuta_cod = @cod";
-                AdicionarParametro(updateSQL, "@cod", Dados_Personagem_05._Perso_Cod.ToString());
-                updateSQL.ExecuteNonQuery();
+                codLevelCorrigir = Dados_Personagem_05._Perso_Cod.ToString();
 
                 valor = 2000000000;
                 formatted2 = String.Format("{0:N0}", valor);
@@ -271,6 +267,15 @@ public class Personagem05 : MonoBehaviour
         //Fecha o objeto reader
         reader2.Close();
         reader2 = null;
+
+        if (codLevelCorrigir != null)
+        {
+            IDbCommand updateSQL = dbconn.CreateCommand();
+            updateSQL.CommandText = "update Personagem_equipeluta5 set EquipeLuta_level = 2000000000 "
+                + " where EquipeLuta_cod = @cod";
+            AdicionarParametro(updateSQL, "@cod", codLevelCorrigir);
+            updateSQL.ExecuteNonQuery();
+        }
 
         //Cria um objeto de comando indicando a 
         //intencao de usar o metodo ExecuteReader do comando
