@@ -162,6 +162,7 @@ public class Personagens_Troca : MonoBehaviour
 
                 if (Dados._perso1 < 10)
                 {
+                    nomePerso1.text = (string)reader["Dragon_nome"];
                     imagem1 = Resources.Load<Sprite>("Batalha/Personagem_000" + Dados._perso1 + "_Parado_001");
                     botaPerso1.image.sprite = imagem1;
                 }
@@ -261,6 +262,7 @@ public class Personagens_Troca : MonoBehaviour
 
                 if (Dados._perso2 < 10)
                 {
+                    nomePerso2.text = (string)reader["Dragon_nome"];
                     imagem2 = Resources.Load<Sprite>("Batalha/Personagem_000" + Dados._perso2 + "_Parado_001");
                     botaPerso2.image.sprite = imagem2;
                 }
@@ -359,6 +361,7 @@ public class Personagens_Troca : MonoBehaviour
 
                 if (Dados._perso3 < 10)
                 {
+                    nomePerso3.text = (string)reader["Dragon_nome"];
                     imagem3 = Resources.Load<Sprite>("Batalha/Personagem_000" + Dados._perso3 + "_Parado_001");
                     botaPerso3.image.sprite = imagem3;
                 }
@@ -455,6 +458,7 @@ public class Personagens_Troca : MonoBehaviour
                 }
                 if (Dados._perso4 < 10)
                 {
+                    nomePerso4.text = (string)reader["Dragon_nome"];
                     imagem4 = Resources.Load<Sprite>("Batalha/Personagem_000" + Dados._perso4 + "_Parado_001");
                     botaPerso4.image.sprite = imagem4;
                 }
@@ -549,6 +553,7 @@ public class Personagens_Troca : MonoBehaviour
                 }
                 if (Dados._perso5 < 10)
                 {
+                    nomePerso5.text = (string)reader["Dragon_nome"];
                     imagem5 = Resources.Load<Sprite>("Batalha/Personagem_000" + Dados._perso5 + "_Parado_001");
                     botaPerso5.image.sprite = imagem5;
                 }
@@ -645,6 +650,7 @@ public class Personagens_Troca : MonoBehaviour
                 }
                 if (Dados._perso6 < 10)
                 {
+                    nomePerso6.text = (string)reader["Dragon_nome"];
                     imagem6 = Resources.Load<Sprite>("Batalha/Personagem_000" + Dados._perso6 + "_Parado_001");
                     botaPerso6.image.sprite = imagem6;
                 }
