@@ -147,6 +147,9 @@ public class MissionsTests : World
         Assert.Equal(300L, Scalar("select Conta_Zenis from Conta where Conta_Cod = 4444"));
         Assert.Equal(5L, Scalar("select Conta_Adicional3 from Conta where Conta_Cod = 4444"));
         Assert.Equal("", PlayerPrefs.GetString("questVerifica"));
+        // The last quest done, the screen opens on no quest at 0 %.
+        Player.Step("Quests");
+        Assert.Equal("0 %", TextOf("Quest_6"));
     }
 
     // --- Daily, weekly and monthly rewards (Recompensas) ---

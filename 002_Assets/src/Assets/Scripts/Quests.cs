@@ -94,8 +94,12 @@ public class Quests : MonoBehaviour {
 		Debug.Log ("Qual quest está: " + qualQuestEsta);
 		IDbCommand cmnd2 = dbconn.CreateCommand();
 		string query2;
-		query2 = "select * from MinhasMissoes where Conta_Cod = 4444" + " and Mis_Cod = '" + qualQuestEsta +"'";
+		query2 = "select * from MinhasMissoes where Conta_Cod = @id" + " and Mis_Cod = '" + qualQuestEsta +"'";
 		cmnd2.CommandText = query2; //armazenar a consulta no comando.
+		IDbDataParameter param2 = cmnd2.CreateParameter();
+		param2.ParameterName = "@id";
+		param2.Value = Dados._id + string.Empty;
+		cmnd2.Parameters.Add(param2);
 		IDataReader rdr2 = cmnd2.ExecuteReader (); 
 
 		liberado = 0;
@@ -143,7 +147,7 @@ public class Quests : MonoBehaviour {
 		rdr2 = null;
 
 		decimal conta2 = new decimal (0);
-		conta2 = 100 * qtdePossui / qtdeNecessario;
+		conta2 = qtdeNecessario == 0 ? 0 : 100 * qtdePossui / qtdeNecessario;
 		if(conta2 >= 100){
 			liberado = 1;
 		}
