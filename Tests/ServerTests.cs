@@ -98,14 +98,14 @@ public class ServerTests : World
     {
         Sql("update Conta set Conta_PontosConta = 120 where Conta_Cod = 4444");
         Sql("update Conta set Conta_PontosConta = 900 where Conta_Cod = 4400");
-        Sql("insert into Conta (Conta_Cod, Conta_NomeEquipe, Conta_PontosConta, Conta_QtdeVitoria) values (4500, 'Tigres', 300, 0), (4600, 'Leoes', 500, 0), (4410, 'Casa', 0, 7), (4700, 'Zero', 0, 0)");
+        Sql("insert into Conta (Conta_Cod, Conta_NomeEquipe, Conta_PontosConta, Conta_QtdeVitoria) values (4500, 'Tigres', 300, 3), (4600, 'Leoes', 500, 5), (4410, 'Casa', 0, 7), (4700, 'Zero', 0, 0)");
         Sql("insert into Personagem_equipeluta1 (EquipeLuta_nome, EquipeLuta_poder_luta, Dragon_Cod, Conta_Cod) values ('Goku', 15000, 1, 4500), ('Vegeta', 22000, 2, 4600)");
         Login();
         Player.Step("Rank_Geral");
         Player.Step("Rank_PVP");
         Player.Step("Rank_Top_Perso");
         Assert.Equal("\n1 º Lugar: Leoes - 500 pontos\n2 º Lugar: Tigres - 300 pontos\n3 º Lugar: Os Z - 120 pontos", EngineHost.All<Rank_Geral>().First().textoRank.text);
-        Assert.Equal("\n1 º Lugar: Casa - 7 vitórias", EngineHost.All<Rank_PVP>().First().textoRank.text);
+        Assert.Equal("\n1 º Lugar: Leoes - 5 vitórias\n2 º Lugar: Tigres - 3 vitórias", EngineHost.All<Rank_PVP>().First().textoRank.text);
         Assert.Equal("Vegeta 22,000 Leoes", TextOf("nomePerso01") + " " + TextOf("poderPerso01") + " " + TextOf("nomeEquipe01"));
         Assert.Equal("Goku 15,000 Tigres", TextOf("nomePerso02") + " " + TextOf("poderPerso02") + " " + TextOf("nomeEquipe02"));
     }

@@ -38,7 +38,7 @@ public class Rank_PVP : MonoBehaviour
 
         SqlCommand cmnd_read = conexao.CreateCommand();
         String sqlQuery = "select top 100 * from conta\n"+
-                                                    "where Conta_QtdeVitoria>0 and Conta_cod = 4410 \n"+
+                                                    "where Conta_QtdeVitoria>0 and Conta_cod > 4410 \n"+
                                                      "order by Conta_QtdeVitoria desc";
 
 
