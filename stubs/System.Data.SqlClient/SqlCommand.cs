@@ -23,6 +23,7 @@ namespace System.Data.SqlClient
         }
 
         public SqlParameterCollection Parameters { get; }
+        public SqlTransaction Transaction { get; set; }
         public int ExecuteNonQuery() => comando.ExecuteNonQuery();
         public SqlDataReader ExecuteReader() => new SqlDataReader(comando.ExecuteReader());
         public object ExecuteScalar() => SqlDataReader.Valor(comando.ExecuteScalar());

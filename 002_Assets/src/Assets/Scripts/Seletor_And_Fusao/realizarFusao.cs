@@ -48,32 +48,42 @@ public class realizarFusao : MonoBehaviour
 			long poderLuta = Sacrificio.totalHP / 5 + Sacrificio.totalDefesa + Sacrificio.totalAtaque;
 
 			//Os dois personagens escolhidos saem da equipe
-			SqlCommand cmdExcluir = _conecao.CreateCommand();
-			cmdExcluir.CommandText = "DELETE FROM Personagem_equipe WHERE Conta_Cod = @contaCod AND (Equipe_cod = @codA OR Equipe_cod = @codB)";
-			cmdExcluir.Parameters.AddWithValue("@contaCod", "" + Dados._id);
-			cmdExcluir.Parameters.AddWithValue("@codA", codPersoA);
-			cmdExcluir.Parameters.AddWithValue("@codB", codPersoB);
-			cmdExcluir.ExecuteNonQuery();
+			SqlTransaction transacao = _conecao.BeginTransaction();
+			try {
+				SqlCommand cmdExcluir = _conecao.CreateCommand();
+				cmdExcluir.Transaction = transacao;
+				cmdExcluir.CommandText = "DELETE FROM Personagem_equipe WHERE Conta_Cod = @contaCod AND (Equipe_cod = @codA OR Equipe_cod = @codB)";
+				cmdExcluir.Parameters.AddWithValue("@contaCod", "" + Dados._id);
+				cmdExcluir.Parameters.AddWithValue("@codA", codPersoA);
+				cmdExcluir.Parameters.AddWithValue("@codB", codPersoB);
+				cmdExcluir.ExecuteNonQuery();
 
-			//O personagem da fusao entra com os totais
-			SqlCommand cmdFusao = _conecao.CreateCommand();
-			cmdFusao.CommandText = "INSERT INTO Personagem_equipe VALUES (NULL, @nome, @ataque, @defesa, @ki, @hp, @poderLuta, 0, 1, @pontos, 0, 0, 0, 0, 0, NULL, @dragonCod, @contaCod, 0)";
-			cmdFusao.Parameters.AddWithValue("@nome", nomeFusao);
-			cmdFusao.Parameters.AddWithValue("@ataque", Sacrificio.totalAtaque);
-			cmdFusao.Parameters.AddWithValue("@defesa", Sacrificio.totalDefesa);
-			cmdFusao.Parameters.AddWithValue("@ki", Sacrificio.totalKI);
-			cmdFusao.Parameters.AddWithValue("@hp", Sacrificio.totalHP);
-			cmdFusao.Parameters.AddWithValue("@poderLuta", poderLuta);
-			cmdFusao.Parameters.AddWithValue("@pontos", Sacrificio.totalPontos);
-			cmdFusao.Parameters.AddWithValue("@dragonCod", selecionarFusao.numeroFusao);
-			cmdFusao.Parameters.AddWithValue("@contaCod", "" + Dados._id);
-			cmdFusao.ExecuteNonQuery();
+				//O personagem da fusao entra com os totais
+				SqlCommand cmdFusao = _conecao.CreateCommand();
+				cmdFusao.Transaction = transacao;
+				cmdFusao.CommandText = "INSERT INTO Personagem_equipe VALUES (NULL, @nome, @ataque, @defesa, @ki, @hp, @poderLuta, 0, 1, @pontos, 0, 0, 0, 0, 0, NULL, @dragonCod, @contaCod, 0)";
+				cmdFusao.Parameters.AddWithValue("@nome", nomeFusao);
+				cmdFusao.Parameters.AddWithValue("@ataque", Sacrificio.totalAtaque);
+				cmdFusao.Parameters.AddWithValue("@defesa", Sacrificio.totalDefesa);
+				cmdFusao.Parameters.AddWithValue("@ki", Sacrificio.totalKI);
+				cmdFusao.Parameters.AddWithValue("@hp", Sacrificio.totalHP);
+				cmdFusao.Parameters.AddWithValue("@poderLuta", poderLuta);
+				cmdFusao.Parameters.AddWithValue("@pontos", Sacrificio.totalPontos);
+				cmdFusao.Parameters.AddWithValue("@dragonCod", selecionarFusao.numeroFusao);
+				cmdFusao.Parameters.AddWithValue("@contaCod", "" + Dados._id);
+				cmdFusao.ExecuteNonQuery();
 
-			//Gasta os itens 35 e 36
-			SqlCommand cmdItens = _conecao.CreateCommand();
-			cmdItens.CommandText = "UPDATE Meus_Itens SET ItensMeu_Qtde = ItensMeu_Qtde - 1 WHERE Itens_Cod >= 35 AND Itens_Cod <= 36 AND Conta_Cod = @contaCod";
-			cmdItens.Parameters.AddWithValue("@contaCod", "" + Dados._id);
-			cmdItens.ExecuteNonQuery();
+				//Gasta os itens 35 e 36
+				SqlCommand cmdItens = _conecao.CreateCommand();
+				cmdItens.CommandText = "UPDATE Meus_Itens SET ItensMeu_Qtde = ItensMeu_Qtde - 1 WHERE Itens_Cod >= 35 AND Itens_Cod <= 36 AND Conta_Cod = @contaCod";
+				cmdItens.Parameters.AddWithValue("@contaCod", "" + Dados._id);
+				cmdItens.Transaction = transacao;
+				cmdItens.ExecuteNonQuery();
+				transacao.Commit();
+			} catch {
+				transacao.Rollback();
+				throw;
+			}
 			verificaItens.qtdeItens01--;
 			verificaItens.qtdeItens02--;
 
