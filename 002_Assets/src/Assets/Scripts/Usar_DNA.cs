@@ -70,6 +70,7 @@ public class Usar_DNA : MonoBehaviour
 		// conectando e abrindo
 		String stringDeConexao = _stringDeConexao;
 		// pegar o arquivo que salvei no streamingassets e enviei p pathpersistent e ler de lá.
+		if (dbconn != null) dbconn.Close ();
 		dbconn = (IDbConnection) new SqliteConnection (stringDeConexao);
 		dbconn.Open ();
 	}
