@@ -201,6 +201,7 @@ public class Value : MonoBehaviour
         }
         reader6.Close();
         reader6 = null;
+        dbconn.Close();
 
 
 
@@ -313,7 +314,7 @@ public class Value : MonoBehaviour
 
         Color cor = go.GetComponent<Image>().color;
 
-        if (contadorPerso < 50)
+        if (contadorPerso < 50 || go.GetComponent<Image>().color.a <= 0.5f)
         {
             if (go.GetComponent<Image>().color.a > 0.5f)
             {
@@ -364,11 +365,14 @@ public class Value : MonoBehaviour
                 int.TryParse(skillPts, out sp);
                 Sacrificio.pontosSkill -= sp;
 
-                for (int i = 0; i <= contadorPerso; i++)
+                for (int i = 0; i < contadorPerso; i++)
                 {
                     if (codPersoSacrficar[i] == realizaTroca.codReserva)
                     {
-                        codPersoSacrficar[i] = 0;
+                        contadorPerso--;
+                        codPersoSacrficar[i] = codPersoSacrficar[contadorPerso];
+                        codPersoSacrficar[contadorPerso] = 0;
+                        break;
                     }
                 }
             }
