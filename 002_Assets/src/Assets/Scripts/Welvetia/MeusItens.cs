@@ -88,9 +88,10 @@ public class MeusItens : MonoBehaviour {
         while (reader1.Read())
         {
             int _cod = (int)reader1["Itens_Cod"];
-            if (_cod == 69 || _cod == 47 || _cod == 48 || _cod == 49 || _cod == 91)
+            int slot = Array.IndexOf(new int[] { 47, 48, 49, 69, 91 }, _cod);
+            if (slot >= 0)
             {
-                this.valorVenda[i] = (int)reader1["ItensMeu_Qtde"];
+                this.valorVenda[slot] = (int)reader1["ItensMeu_Qtde"];
                 i = i + 1;
             }
         }
