@@ -212,6 +212,7 @@ public class ComprarTalentos : MonoBehaviour {
 			Debug.Log (ex);
 			abrirMenuFinal.SetActive (false);
 			abrirMenuFalha.SetActive (true);
+			throw;
 		}
 	}
 
