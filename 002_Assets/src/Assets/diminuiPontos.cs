@@ -27,6 +27,8 @@ public class diminuiPontos : MonoBehaviour
         // Mudar o nível de stamina:
         diminuiPontosStamina(_conecao);
 
+        SairDoServer();
+
     }
     // Faz uma conexão com o servidor
     private void ConectarAoServer(string LinhaDeConexao)
