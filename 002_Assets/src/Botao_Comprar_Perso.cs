@@ -25,6 +25,7 @@ public class Botao_Comprar_Perso : MonoBehaviour {
 	private IDbCommand _comando;
 	
 	private int codigoPersonagemSelecionado;
+	private bool compraFalhou;
 	int atk;
 	int def;
 	int hp;
@@ -92,6 +93,7 @@ public class Botao_Comprar_Perso : MonoBehaviour {
             abrirMenuFinal.SetActive(true);
             abrirMenuFalha.SetActive(false);
             ganhaPersonagem(planetaHumano.codPersonagem[codSequencia]);
+            if (compraFalhou) { audioFalha.SetActive(true); Invoke("falha", 1f); return; }
             diminuirDna();
             audioFalha.SetActive(false);
             audioOK.SetActive(true);
@@ -120,6 +122,7 @@ public class Botao_Comprar_Perso : MonoBehaviour {
             abrirMenuFinal.SetActive(true);
             abrirMenuFalha.SetActive(false);
             ganhaPersonagem(planetaHumano.codPersonagem[codSequencia]);
+            if (compraFalhou) { audioFalha.SetActive(true); Invoke("falha", 1f); return; }
             diminuirDna();
             audioFalha.SetActive(false);
             audioOK.SetActive(true);
@@ -146,6 +149,7 @@ public class Botao_Comprar_Perso : MonoBehaviour {
             abrirMenuFinal.SetActive(true);
             abrirMenuFalha.SetActive(false);
             ganhaPersonagem(planetaHumano.codPersonagem[codSequencia]);
+            if (compraFalhou) { audioFalha.SetActive(true); Invoke("falha", 1f); return; }
             diminuirDna();
             audioFalha.SetActive(false);
             audioOK.SetActive(true);
@@ -204,6 +208,7 @@ public class Botao_Comprar_Perso : MonoBehaviour {
 	
 	public void ganhaPersonagem(int codPerso)
 	{
+		compraFalhou = false;
 		GenerateConnectionString("dbworldNovo.db");
 		ConectarAoServer();
 		//só ocorre se comprar o item
@@ -282,6 +287,7 @@ public class Botao_Comprar_Perso : MonoBehaviour {
 		}
 		catch(System.Exception e)
 		{
+			compraFalhou = true;
 			Debug.Log(e);
 			abrirMenuFalha.SetActive(true);
 			abrirMenuFinal.SetActive(false);
