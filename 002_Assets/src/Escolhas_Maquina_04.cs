@@ -94,6 +94,10 @@ public class Escolhas_Maquina_04 : MonoBehaviour
         painelErro.SetActive( false );
         textoErro.text = string.Empty;
 
+        if (dbconn == null || dbconn.State != ConnectionState.Open)
+        {
+            ConectarAoServer();
+        }
         atualizarDinheiro();
         if (escolhas.value.Equals(0))
         {
@@ -235,6 +239,10 @@ public class Escolhas_Maquina_04 : MonoBehaviour
 
     public void selecaoEscolhas()
     {
+        if (dbconn == null || dbconn.State != ConnectionState.Open)
+        {
+            ConectarAoServer();
+        }
         if (numero >= 1)
         {
             painelErro.SetActive(false);
@@ -731,16 +739,16 @@ public class Escolhas_Maquina_04 : MonoBehaviour
         int medalha = 0;
 
    
-        if (Dados_Personagem_01._medalha_ouro > 0)
+        if (Dados_Personagem_04._medalha_ouro > 0)
         {
-            medalha = Dados_Personagem_01._medalha_prata;
+            medalha = Dados_Personagem_04._medalha_prata;
         }
 
         int sorteio = UnityEngine.Random.Range(0,50);
 
         if(sorteio >= 20 && sorteio <= 25)
         {
-            medalha = Dados_Personagem_01._medalha_prata;
+            medalha = Dados_Personagem_04._medalha_prata;
         }
         //AQUI EU ATUALIZO NO DB COM OS VALORES GERADOS DO TREINO
         try
