@@ -555,6 +555,7 @@ public class Escolhas_Maquina_05 : MonoBehaviour {
     }
     public void atualizarDinheiro()
     {
+        if (dbconn == null || dbconn.State != ConnectionState.Open) { ConectarAoServer(); }
         IDbCommand dbcmd = dbconn.CreateCommand();
         dbcmd.CommandText = "SELECT * FROM CONTA WHERE Conta_Cod = @id";
         AdicionarParametro(dbcmd, "@id", Dados._id);
@@ -608,9 +609,9 @@ public class Escolhas_Maquina_05 : MonoBehaviour {
     {
         int medalhaOuroNew = 0;
         //Se já possui medalha de ouro na sua tabela, ele dá privilegio de medalha de prata todo turno
-        if (Dados_Personagem_01._medalha_ouro > 0) { medalhaOuroNew = Dados_Personagem_01._medalha_prata; }
+        if (Dados_Personagem_05._medalha_ouro > 0) { medalhaOuroNew = Dados_Personagem_05._medalha_prata; }
         int numeroMedalha = UnityEngine.Random.Range(0, 50);
-        if (numeroMedalha >= 20 && numeroMedalha <= 25) { medalhaOuroNew = Dados_Personagem_01._medalha_prata; }
+        if (numeroMedalha >= 20 && numeroMedalha <= 25) { medalhaOuroNew = Dados_Personagem_05._medalha_prata; }
 
         //Upando Status na Tabela
        try{
