@@ -292,6 +292,7 @@ public class Escolhas_Sala_05 : MonoBehaviour
     public void chamarTermino()
     {
         Debug.Log("Meu Treino Escolhido: " + Dados_Personagem_05._treinoOffLine);
+        if (dbconn == null) ConectarAoServer();
         if (Dados_Personagem_05._treinoOffLine == 1)
         {
             if (GeraPersonagemSala_05.tempo <= 0)
@@ -365,6 +366,7 @@ public class Escolhas_Sala_05 : MonoBehaviour
     public void chamarTerminoNaoAcabou()
     {
         Debug.Log("Meu Treino Escolhido: " + Dados_Personagem_05._treinoOffLine);
+        if (dbconn == null) ConectarAoServer();
         if (Dados._ZGold >= 350)
         {
             Debug.Log("Entrou: ");
@@ -976,6 +978,7 @@ public class Escolhas_Sala_05 : MonoBehaviour
     {
         dbconn.Dispose();
         dbconn.Close();
+        dbconn = null;
         Debug.Log("ConexãoFechada");
     }
     public static DateTime GetNetworkTime()
