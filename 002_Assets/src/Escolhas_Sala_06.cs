@@ -364,6 +364,7 @@ public class Escolhas_Sala_06 : MonoBehaviour
 
     public void chamarTermino()
     {
+        if (dbconn == null || dbconn.State != ConnectionState.Open) ConectarAoServer();
         Debug.Log("Meu Treino Escolhido: " + Dados_Personagem_06._treinoOffLine);
 
         if (Dados_Personagem_06._treinoOffLine == 1)
@@ -453,6 +454,7 @@ public class Escolhas_Sala_06 : MonoBehaviour
 
     public void chamarTerminoNaoAcabou()
     {
+        if (dbconn == null || dbconn.State != ConnectionState.Open) ConectarAoServer();
         Debug.Log("Meu Treino Escolhido: " + Dados_Personagem_06._treinoOffLine);
 
         if (Dados._ZGold >= 350)
