@@ -101,6 +101,17 @@ public class BattleTests : World
     }
 
     [Fact]
+    public void Leader_revival_brings_the_fallen_fighter_back_at_half_HP()
+    {
+        Luta("Dados_Personagem_01._medalha_ouro=42");
+        Player.Step("Inicio_Batalha._persoPrincipal_HP=1");
+        Player.Step("Ataque_Normal");
+        Player.Step("Ataque_Normal.atacar");
+        Assert.Equal(5000m, Inicio_Batalha._persoPrincipal_HP);
+        Assert.False(Inicio_Batalha.revival);
+    }
+
+    [Fact]
     public void A_fighter_at_0_HP_opens_the_switch_panel()
     {
         Luta();

@@ -719,7 +719,7 @@ public class Ataque_Normal : MonoBehaviour {
 		}
 		if (Inicio_Batalha._persoPrincipal_HP <= 0 &&
 		    Inicio_Batalha.revival) {
-			Inicio_Batalha._persoPrincipal_HP = Inicio_Batalha._persoPrincipalBackup_HP / 50 / 100;
+			Inicio_Batalha._persoPrincipal_HP = Inicio_Batalha._persoPrincipalBackup_HP * 50 / 100;
 			Inicio_Batalha.revival = false;
 		}
 
@@ -1150,6 +1150,7 @@ public class Ataque_Normal : MonoBehaviour {
 
 					readerInimigoBattle.Close ();
 					readerInimigoBattle = null;
+					SairDoServer();
 
 					Dados_Batalha._Inimigo_DropLevel = (250 * Verifica_Trabalho.meuNivelmissao);
 					
