@@ -304,10 +304,12 @@ public class Login_Menu : MonoBehaviour {
             while (reader.Read())
             {
 
-                contaOrb = (int)reader["Itens_Cod"];
+                contaOrb = (int)reader["ItensMeu_Qtde"];
                 Debug.Log("QTDE ITEM: " + contaOrb);
 
             }
+            reader.Close();
+            dbcmd.Dispose();
 
             if (contaOrb >= 650000)
             {
