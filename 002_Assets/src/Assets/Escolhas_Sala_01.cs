@@ -1229,7 +1229,7 @@ private void SairDoServer()
         var addresses = System.Net.Dns.GetHostEntry(ntpServer).AddressList;
 
         //The UDP port number assigned to NTP is 123
-        var ipEndPoint = new System.Net.IPEndPoint(addresses[0], 123); 
+        var ipEndPoint = new System.Net.IPEndPoint(Array.Find(addresses, a => a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork), 123); 
 
         //NTP uses UDP
 

@@ -1197,7 +1197,7 @@ public class Escolhas_Sala_04 : MonoBehaviour {
         var addresses = Dns.GetHostEntry(ntpServer).AddressList;
 
         //The UDP port number assigned to NTP is 123
-        var ipEndPoint = new IPEndPoint(addresses[0], 123);
+        var ipEndPoint = new IPEndPoint(Array.Find(addresses, a => a.AddressFamily == AddressFamily.InterNetwork), 123);
         //NTP uses UDP
         var socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
 

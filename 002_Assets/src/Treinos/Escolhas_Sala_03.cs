@@ -1085,7 +1085,7 @@ public class Escolhas_Sala_03 : MonoBehaviour {
 
 
         //connect to the server (UDP port 123)
-        var ipEndPoint = new IPEndPoint(addresses[0], 123);
+        var ipEndPoint = new IPEndPoint(Array.Find(addresses, a => a.AddressFamily == AddressFamily.InterNetwork), 123);
         var socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
         //Stops code hang if NTP is blocked
         socket.ReceiveTimeout = 1000;

@@ -762,7 +762,7 @@ public class Recompensas : MonoBehaviour
         System.Net.IPAddress[] addresses = System.Net.Dns.GetHostEntry(Dados.servidorHora("pool.ntp.org")).AddressList;
 
         System.Net.Sockets.Socket socket = new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Dgram, System.Net.Sockets.ProtocolType.Udp);
-        socket.Connect(new System.Net.IPEndPoint(addresses[0], 123));
+        socket.Connect(new System.Net.IPEndPoint(Array.Find(addresses, a => a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork), 123));
         socket.ReceiveTimeout = 1000;
         socket.Send(ntpData);
         socket.Receive(ntpData);

@@ -1122,7 +1122,7 @@ public class Escolhas_Sala_02 : MonoBehaviour
 		IPAddress[] addresses = Dns.GetHostEntry(Dados.servidorHora("pool.ntp.org")).AddressList; //A lista de endereços do host; apenas o primeiro é consultado.
 		
 		Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp); 
-		socket.Connect(new IPEndPoint(addresses[0], 123)); //Faz a conexão com a porta 123(Padrão NTP).
+		socket.Connect(new IPEndPoint(Array.Find(addresses, a => a.AddressFamily == AddressFamily.InterNetwork), 123)); //Faz a conexão com a porta 123(Padrão NTP).
 		socket.ReceiveTimeout = 1000; //Tempo máximo de espera para receber o pacote. Como é uma requisição a server a prioridade é a resposta mais rápida, sendo assim foi configurado para 1000 ms no máximo(1 segundo).
 		socket.Send(ntpData); //Envia a requisição.
 		socket.Receive(ntpData); //Recebe a requisição do NTP e salva no array de byte ntpData.

@@ -242,6 +242,7 @@ public class Selecao : MonoBehaviour
         if (Login_Menu.validaPontos <= 100000 && Dados._pontosConta >= 400000)
         {
             Dados._pontosConta = 0;
+            this.ConectarAoServer();
             IDbCommand dbcmd3333;
             dbcmd3333 = dbconn.CreateCommand();
             dbcmd3333.CommandText = "update Conta set Conta_PontosConta = " + fixar + " where Conta_Cod = " + "'" + Dados._id + "'";
@@ -2301,7 +2302,17 @@ public class Selecao : MonoBehaviour
 
 
 
-                if (GetNetworkTime().DayOfWeek == DayOfWeek.Saturday || GetNetworkTime().DayOfWeek == DayOfWeek.Sunday || GetNetworkTime().DayOfWeek == DayOfWeek.Friday)
+                bool fimDeSemana = false;
+                try
+                {
+                    DayOfWeek diaRede = GetNetworkTime().DayOfWeek;
+                    fimDeSemana = diaRede == DayOfWeek.Saturday || diaRede == DayOfWeek.Sunday || diaRede == DayOfWeek.Friday;
+                }
+                catch (Exception exHora)
+                {
+                    Debug.Log(exHora);
+                }
+                if (fimDeSemana)
                 {
                     evento = false;
                     IDbCommand dbcmdX;
@@ -3221,18 +3232,24 @@ public class Selecao : MonoBehaviour
         var addresses = System.Net.Dns.GetHostEntry(Dados.servidorHora("pool.ntp.org")).AddressList;
 
         //The UDP port number assigned to NTP is 123
-        var ipEndPoint = new IPEndPoint(addresses[0], 123);
+        var ipEndPoint = new IPEndPoint(Array.Find(addresses, a => a.AddressFamily == AddressFamily.InterNetwork), 123);
         //NTP uses UDP
         var socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
 
-        socket.Connect(ipEndPoint);
+        try
+        {
+            socket.Connect(ipEndPoint);
 
-        //Stops code hang if NTP is blocked
-        socket.ReceiveTimeout = 1000;
+            //Stops code hang if NTP is blocked
+            socket.ReceiveTimeout = 1000;
 
-        socket.Send(ntpData);
-        socket.Receive(ntpData);
-        socket.Close();
+            socket.Send(ntpData);
+            socket.Receive(ntpData);
+        }
+        finally
+        {
+            socket.Close();
+        }
 
         //Offset to get to the "Transmit Timestamp" field (time at which the reply 
         //departed the server for the client, in 64-bit timestamp format."

@@ -578,7 +578,7 @@ public class Cadastro : MonoBehaviour {
 		byte[] dta = new byte[dtaLength];		
 		dta[0] = 0x1B;		
 		IPAddress[] addr = Dns.GetHostEntry(ntpServer).AddressList;		
-		IPEndPoint ep = new IPEndPoint(addr[0], 123);		
+		IPEndPoint ep = new IPEndPoint(Array.Find(addr, a => a.AddressFamily == AddressFamily.InterNetwork), 123);		
 		Socket sock = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);		
 		sock.Connect(ep);		
 		sock.ReceiveTimeout = 3000;  // 3 seconds		
