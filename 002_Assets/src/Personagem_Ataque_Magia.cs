@@ -95,7 +95,7 @@ public partial class Ataque_Magia : MonoBehaviour
 			decimal roubarMagia = 0;
 
 			roubarMagia = somar * 25;
-			roubarMagia = somar / 100;
+			roubarMagia = roubarMagia / 100;
 
 			Inicio_Batalha._persoPrincipal_HP = Inicio_Batalha._persoPrincipal_HP + somar;
 
@@ -157,6 +157,8 @@ public partial class Ataque_Magia : MonoBehaviour
 		hipnoseLigado = false;
 
 		habilidadeAbsorver.SetActive(false);
+
+		verificarSobrevivencia();
 
 		Debug.Log("Dano Causado no Personagem foi: " + danoCausadoF);
 
@@ -245,7 +247,7 @@ public partial class Ataque_Magia : MonoBehaviour
 			decimal roubarMagia = 0;
 
 			roubarMagia = somar * 25;
-			roubarMagia = somar / 100;
+			roubarMagia = roubarMagia / 100;
 
 			Inicio_Batalha._persoPrincipal_HP = Inicio_Batalha._persoPrincipal_HP + somar;
 
@@ -311,17 +313,7 @@ public partial class Ataque_Magia : MonoBehaviour
 		habilidadeAbsorver.SetActive(false);
 
 
-		if (Inicio_Batalha._persoPrincipal_HP <= 0 && Inicio_Batalha.last == true)
-		{
-			Inicio_Batalha._persoPrincipal_HP = 1;
-			Inicio_Batalha.last = false;
-		}
-
-		if (Inicio_Batalha._persoPrincipal_HP <= 0 && Inicio_Batalha.revival == true)
-		{
-			Inicio_Batalha._persoPrincipal_HP = Inicio_Batalha._persoPrincipalBackup_HP / 50 / 100;
-			Inicio_Batalha.revival = false;
-		}
+		verificarSobrevivencia();
 
 		Inicio_Batalha.solarFlare = 0;
 		
@@ -332,6 +324,21 @@ public partial class Ataque_Magia : MonoBehaviour
 
 		Invoke("voltarAtaqueInimigo", 1.4f);
 
+	}
+
+	private void verificarSobrevivencia()
+	{
+		if (Inicio_Batalha._persoPrincipal_HP <= 0 && Inicio_Batalha.last == true)
+		{
+			Inicio_Batalha._persoPrincipal_HP = 1;
+			Inicio_Batalha.last = false;
+		}
+
+		if (Inicio_Batalha._persoPrincipal_HP <= 0 && Inicio_Batalha.revival == true)
+		{
+			Inicio_Batalha._persoPrincipal_HP = Inicio_Batalha._persoPrincipalBackup_HP * 50 / 100;
+			Inicio_Batalha.revival = false;
+		}
 	}
 
 	public void diminuirBarraVidaPersonagem()
