@@ -167,6 +167,8 @@ public class realizaSacrificio : MonoBehaviour {
 			}catch(Exception e){
 				Debug.Log ("Erro 2");
 				GameObject.FindGameObjectWithTag ("pnlConfirmaTroca").transform.GetChild (5).GetComponent<Text> ().text = e.ToString();
+				SairDoServer();
+				return;
 			}
 			//Zerar o pacote
 			Sacrificio.totalAtaque = 0;
@@ -252,6 +254,8 @@ public class realizaSacrificio : MonoBehaviour {
 			}catch(Exception e){
 				Debug.Log ("Erro 2");
 				GameObject.FindGameObjectWithTag ("pnlConfirmaTroca").transform.GetChild (5).GetComponent<Text> ().text = e.ToString();
+				SairDoServer();
+				return;
 			}
 			//Zerar o pacote
 			Sacrificio.totalAtaque = 0;
@@ -338,6 +342,8 @@ public class realizaSacrificio : MonoBehaviour {
 			}catch(Exception e){
 				Debug.Log ("Erro 2");
 				GameObject.FindGameObjectWithTag ("pnlConfirmaTroca").transform.GetChild (5).GetComponent<Text> ().text = e.ToString();
+				SairDoServer();
+				return;
 			}
 			//Zerar o pacote
 			Sacrificio.totalAtaque = 0;
@@ -424,6 +430,8 @@ public class realizaSacrificio : MonoBehaviour {
 			}catch(Exception e){
 				Debug.Log ("Erro 2");
 				GameObject.FindGameObjectWithTag ("pnlConfirmaTroca").transform.GetChild (5).GetComponent<Text> ().text = e.ToString();
+				SairDoServer();
+				return;
 			}
 			//Zerar o pacote
 			Sacrificio.totalAtaque = 0;
@@ -510,6 +518,8 @@ public class realizaSacrificio : MonoBehaviour {
 			}catch(Exception e){
 				Debug.Log ("Erro 2");
 				GameObject.FindGameObjectWithTag ("pnlConfirmaTroca").transform.GetChild (5).GetComponent<Text> ().text = e.ToString();
+				SairDoServer();
+				return;
 			}
 			//Zerar o pacote
 			Sacrificio.totalAtaque = 0;
@@ -595,6 +605,8 @@ public class realizaSacrificio : MonoBehaviour {
 			}catch(Exception e){
 				Debug.Log ("Erro 2");
 				GameObject.FindGameObjectWithTag ("pnlConfirmaTroca").transform.GetChild (5).GetComponent<Text> ().text = e.ToString();
+				SairDoServer();
+				return;
 			}
 			//Zerar o pacote
 			Sacrificio.totalAtaque = 0;
