@@ -73,7 +73,7 @@ public class GeraPersonagemSala_02 : MonoBehaviour {
 		if (tempo >= 0) {
 			tempo -= Time.deltaTime;
 			numeroData -= numeroData*(Time.deltaTime)*0.000289f;
-			qtdeResets.text = ((int)tempo / 60 / 60).ToString("00")+ ":" + ((int)numeroData).ToString("00") + ":" + ((int)tempo % 60).ToString("00");
+			qtdeResets.text = ((int)tempo / 60 / 60).ToString("00")+ ":" + ((int)tempo / 60 % 60).ToString("00") + ":" + ((int)tempo % 60).ToString("00");
 			if(numeroData <= 0){
 				numeroData = 60;
 			}
@@ -141,6 +141,7 @@ public class GeraPersonagemSala_02 : MonoBehaviour {
 			}catch(Exception err){
 				
 				Debug.Log (err);
+				return;
 			}
 			
 			IDbCommand dbcom = dbconn.CreateCommand ();
