@@ -205,10 +205,34 @@ public class selecionarEquip : MonoBehaviour {
 
         Debug.Log("HP " + hp2 + "\nKI " + ki2 + "\nATAK " + atk2 + "\nDEF " + def2);
 
-        hp2 = (hp2 * hp) / 100;
-        ki2 = (ki2 * ki) / 100;
-        atk2 = (atk2 * atk) / 100;
-        def2 = (def2 * def) / 100;
+        int hpV = 0;
+        int kiV = 0;
+        int atkV = 0;
+        int defV = 0;
+        if (medalha > 0)
+        {
+            IDbCommand velho = dbconn.CreateCommand();
+            velho.CommandText = "SELECT * from Equipamentos where Equip_cod = " + medalha;
+            IDataReader readerV = velho.ExecuteReader();
+            while (readerV.Read())
+            {
+                hpV = (int)readerV["Equip_HP"];
+                kiV = (int)readerV["Equip_Ki"];
+                atkV = (int)readerV["Equip_Atk"];
+                defV = (int)readerV["Equip_Def"];
+            }
+            readerV.Close();
+            readerV = null;
+            velho.Dispose();
+        }
+        long hpB = (hp2 * 100) / (100 + hpV);
+        long kiB = (ki2 * 100) / (100 + kiV);
+        long atkB = (atk2 * 100) / (100 + atkV);
+        long defB = (def2 * 100) / (100 + defV);
+        hp2 = (hpB * hp) / 100 - (hp2 - hpB);
+        ki2 = (kiB * ki) / 100 - (ki2 - kiB);
+        atk2 = (atkB * atk) / 100 - (atk2 - atkB);
+        def2 = (defB * def) / 100 - (def2 - defB);
         Debug.Log("HP " + hp2 + "\nKI " + ki2 + "\nATAK " + atk2 + "\nDEF " + def2);
         IDbCommand att = dbconn.CreateCommand();
         att.CommandText = "update Personagem_equipeluta1 set EquipeLuta_ataque = EquipeLuta_ataque + " + atk2 + ", EquipeLuta_defesa = EquipeLuta_defesa + " + def2 + ", EquipeLuta_ki = EquipeLuta_ki + " + ki2 + ", EquipeLuta_hp = EquipeLuta_hp + " + hp2 + ", EquipeLuta_medalha_prata =  " + codEquipe +" where EquipeLuta_cod = @EquipeLuta_cod";
