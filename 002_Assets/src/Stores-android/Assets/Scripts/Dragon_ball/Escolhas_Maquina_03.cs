@@ -95,6 +95,9 @@ public class Escolhas_Maquina_03 : MonoBehaviour
 	public void escolha (){//Abre escolha
 		painelErro.SetActive (false);
 		textoErro.text = string.Empty;
+		if (dbconn == null) {
+			ConectarAoServer ();
+		}
 		atualizarDinheiro ();
 		if (escolhas.value.Equals (0)) {//Abre Nenhum
 			print ("Nenhum");
@@ -826,15 +829,15 @@ public class Escolhas_Maquina_03 : MonoBehaviour
 		
 		int medalha = 0;
 		
-		if (Dados_Personagem_01._medalha_ouro > 0) {//Abre If
-			medalha = Dados_Personagem_01._medalha_prata;
+		if (Dados_Personagem_03._medalha_ouro > 0) {//Abre If
+			medalha = Dados_Personagem_03._medalha_prata;
 		}//Fecha IF
 		
 		int range2 = UnityEngine.Random.Range (0, 50);
 		
 		if (range2 >= 20 && range2 <= 25) {//Abre IF
 			
-			medalha = Dados_Personagem_01._medalha_prata;
+			medalha = Dados_Personagem_03._medalha_prata;
 			
 		}//Fecha IF
 		
@@ -998,6 +1001,7 @@ public class Escolhas_Maquina_03 : MonoBehaviour
         
 		dbconn.Dispose ();
 		dbconn.Close ();
+		dbconn = null;
         
 		Debug.Log ("ConexãoFechada");
         
