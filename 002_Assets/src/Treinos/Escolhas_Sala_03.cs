@@ -1059,10 +1059,19 @@ public class Escolhas_Sala_03 : MonoBehaviour {
         dbconn.Dispose();
         dbconn.Close();
         
-        
+        ConectarAoServer();
         
         Debug.Log("ConexãoFechada");
 
+    }
+
+    void OnDestroy()
+    {
+        if (dbconn != null)
+        {
+            dbconn.Close();
+            dbconn.Dispose();
+        }
     }
 
     public static DateTime GetNetworkTime()
