@@ -105,6 +105,8 @@ public class Andar_Caminho_Serpente : MonoBehaviour
         GenerateConnectionString("dbworldNovo.db");
 
         string conn = _stringDeConexao;
+        if (dbconn != null && dbconn.State != ConnectionState.Closed)
+            dbconn.Close();
         dbconn = (IDbConnection)new SqliteConnection(conn);
         dbconn.Open();
     }
