@@ -867,7 +867,7 @@ public class Promo : MonoBehaviour {
 		dbcmd = null;
 
 		IDbCommand dbcmd2 = dbconn.CreateCommand();
-		dbcmd2.CommandText = "update Meus_Itens set ItensMeu_Qtde = ItensMeu_Qtde + "+20+" where Conta_Cod = '" + 4444 + "' AND Itens_Cod = '" + 74 + "'";
+		dbcmd2.CommandText = "update Meus_Itens set ItensMeu_Qtde = ItensMeu_Qtde + "+20+" where Conta_Cod = '" + Dados._id + "' AND Itens_Cod = '" + 74 + "'";
 		dbcmd2.ExecuteNonQuery();
 
 		dbcmd2.Dispose();
