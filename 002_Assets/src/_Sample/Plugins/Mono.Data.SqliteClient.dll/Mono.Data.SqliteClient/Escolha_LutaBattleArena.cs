@@ -40,6 +40,8 @@ public class Escolha_LutaBattleArena : MonoBehaviour {
 	{
 		GenerateConnectionString ("dbworldNovo.db");
 		string conn = _stringDeConexao;
+		if (dbconn != null)
+			dbconn.Close ();
 		dbconn = (IDbConnection) new SqliteConnection (conn);
 		dbconn.Open();
 
