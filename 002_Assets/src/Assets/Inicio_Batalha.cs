@@ -43,6 +43,7 @@ public class Inicio_Batalha : MonoBehaviour {
 	public static string _imagemFundoBatalha;
 	public static decimal _InimigoBackup_HP;
 	public static decimal _InimigoBackup_Ataque;
+	public static decimal _InimigoInicial_HP;
 	public GameObject ladoInimigo;
 	public Text nomeInimigo;
 	public Text poderLutaInimigo;
@@ -331,6 +332,7 @@ public class Inicio_Batalha : MonoBehaviour {
 		
 		_InimigoBackup_HP = Dados_Batalha._Inimigo_HP;
 		_InimigoBackup_Ataque = Dados_Batalha._Inimigo_Ataque;
+		_InimigoInicial_HP = Dados_Batalha._Inimigo_HP;
 		
 		nomeInimigo.text = Dados_Batalha._Inimigo_Nome.ToString();
 		poderLutaInimigo.text = Dados_Batalha._Inimigo_PoderLuta.ToString();

@@ -279,7 +279,7 @@ public partial class Ataque_Magia : MonoBehaviour
                 int numberRand = Escolha_LutaBattleArena.aumentaForca;
                 Dados_Batalha._Inimigo_Ataque = (Inicio_Batalha._InimigoBackup_Ataque) * (numberRand);
                 Dados_Batalha._Inimigo_Defesa = (Dados_Batalha._Inimigo_DefesaBackup) * (numberRand);
-                Dados_Batalha._Inimigo_HP = (Inicio_Batalha._InimigoBackup_HP) * (numberRand);
+                Dados_Batalha._Inimigo_HP = (Inicio_Batalha._InimigoInicial_HP) * (numberRand);
                 Debug.Log("ATAQUE INIMIGO: " + Dados_Batalha._Inimigo_Ataque);
                 Debug.Log("DEFESA INIMIGO: " + Dados_Batalha._Inimigo_Defesa);
                 Debug.Log("HP INIMIGO: " + Dados_Batalha._Inimigo_HP);
@@ -714,6 +714,7 @@ public partial class Ataque_Magia : MonoBehaviour
 		{
 		danoPersonagem.text = "ERROU!";
 		}
+		verificarSobrevivencia();
 		Debug.Log("Dano Causado no Personagem foi: " + somarFormatado);
 		Invoke("voltarAtaqueInimigo", 1.2f);
 	}

@@ -326,7 +326,7 @@ public class Ataque_Normal : MonoBehaviour {
 				int multiplicador = Escolha_LutaBattleArena.aumentaForca;
 				Dados_Batalha._Inimigo_Ataque = Inicio_Batalha._InimigoBackup_Ataque / 2 * multiplicador;
 				Dados_Batalha._Inimigo_Defesa = Dados_Batalha._Inimigo_DefesaBackup / 2 * multiplicador;
-				Dados_Batalha._Inimigo_HP = Inicio_Batalha._InimigoBackup_HP / 2 * multiplicador;
+				Dados_Batalha._Inimigo_HP = Inicio_Batalha._InimigoInicial_HP / 2 * multiplicador;
 				
 				Dados_Batalha._Inimigo_PoderLuta = Dados_Batalha._Inimigo_HP / 2 + Dados_Batalha._Inimigo_Ataque + Dados_Batalha._Inimigo_Defesa;
 				Dados_Batalha._Inimigo_DropPontosTreino = 20000000000 * multiplicador;
