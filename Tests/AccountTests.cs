@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The account's smaller screens (issue 12): e-mail, inbox, share, NPC talk, chat name, tournament loading, menu helpers, IP check.
+// The account's smaller screens: e-mail, inbox, share, NPC talk, chat name, tournament loading, menu helpers, IP check.
 public class AccountTests : World
 {
     // Jobs

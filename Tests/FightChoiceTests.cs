@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Choosing a fight (issue 6): story, dialogues, fixed fight, time patrol, time travel, arena, tournament, training, Snake Way, Babidi.
+// Choosing a fight: story, dialogues, fixed fight, time patrol, time travel, arena, tournament, training, Snake Way, Babidi.
 public class FightChoiceTests : World
 {
     static readonly string Dez = string.Join(",", Enumerable.Repeat("5", 10));

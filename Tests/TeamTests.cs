@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Team and characters (issue 8): team overview, character sheets, slot fighters, swap, cards, equipment.
+// Team and characters: team overview, character sheets, slot fighters, swap, cards, equipment.
 public class TeamTests : World
 {
     // The account logs in with a team of six, one reserve, two cards and two items (input rows).
