@@ -158,7 +158,7 @@ public partial class Ataque_Magia : MonoBehaviour
 
 		habilidadeAbsorver.SetActive(false);
 
-		verificarSobrevivencia();
+		Inicio_Batalha.verificarSobrevivencia();
 
 		Debug.Log("Dano Causado no Personagem foi: " + danoCausadoF);
 
@@ -313,7 +313,7 @@ public partial class Ataque_Magia : MonoBehaviour
 		habilidadeAbsorver.SetActive(false);
 
 
-		verificarSobrevivencia();
+		Inicio_Batalha.verificarSobrevivencia();
 
 		Inicio_Batalha.solarFlare = 0;
 		
@@ -324,21 +324,6 @@ public partial class Ataque_Magia : MonoBehaviour
 
 		Invoke("voltarAtaqueInimigo", 1.4f);
 
-	}
-
-	private void verificarSobrevivencia()
-	{
-		if (Inicio_Batalha._persoPrincipal_HP <= 0 && Inicio_Batalha.last == true)
-		{
-			Inicio_Batalha._persoPrincipal_HP = 1;
-			Inicio_Batalha.last = false;
-		}
-
-		if (Inicio_Batalha._persoPrincipal_HP <= 0 && Inicio_Batalha.revival == true)
-		{
-			Inicio_Batalha._persoPrincipal_HP = Inicio_Batalha._persoPrincipalBackup_HP * 50 / 100;
-			Inicio_Batalha.revival = false;
-		}
 	}
 
 	public void diminuirBarraVidaPersonagem()

@@ -870,6 +870,18 @@ public class Inicio_Batalha : MonoBehaviour {
 		getMoney = 0;
 	}
 	
+	//Quem cai a 0 de HP: a ultima resistencia deixa com 1, o revival volta com metade do HP
+	public static void verificarSobrevivencia(){
+		if (_persoPrincipal_HP <= 0 && last) {
+			_persoPrincipal_HP = 1;
+			last = false;
+		}
+		if (_persoPrincipal_HP <= 0 && revival) {
+			_persoPrincipal_HP = _persoPrincipalBackup_HP * 50 / 100;
+			revival = false;
+		}
+	}
+	
 	private void liderSkill042(){
 		//**_persoPrincipal_Cod 064
 		//SE NÃO EXISTIR ROUBO CAÇOS. NÃO EXISTIRÁ ESSA SKILL

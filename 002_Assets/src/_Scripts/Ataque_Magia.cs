@@ -714,7 +714,7 @@ public partial class Ataque_Magia : MonoBehaviour
 		{
 		danoPersonagem.text = "ERROU!";
 		}
-		verificarSobrevivencia();
+		Inicio_Batalha.verificarSobrevivencia();
 		Debug.Log("Dano Causado no Personagem foi: " + somarFormatado);
 		Invoke("voltarAtaqueInimigo", 1.2f);
 	}

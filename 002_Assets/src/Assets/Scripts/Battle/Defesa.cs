@@ -501,7 +501,7 @@ public class Defesa : MonoBehaviour
         {
             danoPersonagem.text = "ERROU!";
         }
-        verificarSobrevivencia();
+        Inicio_Batalha.verificarSobrevivencia();
         Debug.Log("Dano Causado no Personagem foi: " + x);
         Invoke("voltarAtaqueInimigo", 1.2F);
     }
@@ -573,7 +573,7 @@ public class Defesa : MonoBehaviour
         {
             danoPersonagem.text = "ERROU!";
         }
-        verificarSobrevivencia();
+        Inicio_Batalha.verificarSobrevivencia();
         Debug.Log("Dano Causado no Personagem foi: " + x);
         Invoke("voltarAtaqueInimigo", 1.4F);
     }
@@ -648,25 +648,10 @@ public class Defesa : MonoBehaviour
         Inicio_Batalha.solarFlare = 0;
         solarFlareAnimacao.SetActive(false);
 
-        verificarSobrevivencia();
+        Inicio_Batalha.verificarSobrevivencia();
 
         Debug.Log("Dano Causado no Personagem foi: " + x);
         Invoke("voltarAtaqueInimigo", 1.4F);
-    }
-
-    private void verificarSobrevivencia()
-    {
-        if (Inicio_Batalha._persoPrincipal_HP <= 0 && Inicio_Batalha.last == true)
-        {
-            Inicio_Batalha._persoPrincipal_HP = 1;
-            Inicio_Batalha.last = false;
-        }
-
-        if (Inicio_Batalha._persoPrincipal_HP <= 0 && Inicio_Batalha.revival == true)
-        {
-            Inicio_Batalha._persoPrincipal_HP = Inicio_Batalha._persoPrincipalBackup_HP * 50 / 100;
-            Inicio_Batalha.revival = false;
-        }
     }
 
     public void diminuirBarraVidaPersonagem()

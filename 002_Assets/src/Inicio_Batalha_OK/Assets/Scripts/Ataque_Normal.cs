@@ -712,16 +712,7 @@ public class Ataque_Normal : MonoBehaviour {
 		if (somar <= 0) {
 			danoPersonagem.text = "ERROU!";
 		}
-		if (Inicio_Batalha._persoPrincipal_HP <= 0 &&
-		    Inicio_Batalha.last) {
-			Inicio_Batalha._persoPrincipal_HP = 1;
-			Inicio_Batalha.last = false;
-		}
-		if (Inicio_Batalha._persoPrincipal_HP <= 0 &&
-		    Inicio_Batalha.revival) {
-			Inicio_Batalha._persoPrincipal_HP = Inicio_Batalha._persoPrincipalBackup_HP * 50 / 100;
-			Inicio_Batalha.revival = false;
-		}
+		Inicio_Batalha.verificarSobrevivencia();
 
         Debug.Log ("Dano Causado no Personagem foi: " + Value);
         Invoke ("voltarAtaqueInimigo",1.2f);
