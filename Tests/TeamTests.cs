@@ -29,6 +29,18 @@ public class TeamTests : World
         Player.Step("Login_Menu.User");
     }
 
+    // The swap screen: slot 1, then the reserve's card.
+    static void PickTheReserveForSlot1()
+    {
+        Player.Step("Personagens_Troca");
+        Player.Step("realizaTroca");
+        Player.Step("Sacrificio");
+        Player.Step("selecionaTroca.posicaoPersonagemEquipe=1");
+        Player.Step("selecionaTroca");
+        Player.Step("selecionaTroca.chamarSelecao");
+        Player.Step("Perso_0/Value.debugar");
+    }
+
     static bool Active(string objectName, int child)
     {
         return GameObject.Find(objectName).transform.GetChild(child).gameObject.activeSelf;
@@ -97,17 +109,12 @@ public class TeamTests : World
     public void Swap_exchanges_the_slot_and_the_reserve()
     {
         Login();
-        Player.Step("Personagens_Troca");
-        Player.Step("realizaTroca");
-        Player.Step("Sacrificio");
-        Player.Step("selecionaTroca.posicaoPersonagemEquipe=1");
-        Player.Step("selecionaTroca");
-        Player.Step("selecionaTroca.chamarSelecao");
-        Player.Step("Perso_0/Value.debugar");
+        Sql("update Personagem_equipeluta1 set EquipeLuta_medalha_prata = 8");
+        PickTheReserveForSlot1();
         Assert.Equal("Deseja realmente Trocar GOKU por Piccolo", TextOf("pnlConfirmaTroca_2"));
         Player.Step("realizaTroca.executar");
         Assert.Equal("Piccolo20/4200", Scalar("select EquipeLuta_nome || Dragon_Cod || '/' || EquipeLuta_hp from Personagem_equipeluta1"));
-        Assert.Equal("Goku1/5000", Scalar("select Equipe_nome || Dragon_Cod || '/' || Equipe_hp from Personagem_equipe where Equipe_cod = 201"));
+        Assert.Equal("Goku1/5000/8", Scalar("select Equipe_nome || Dragon_Cod || '/' || Equipe_hp || '/' || Equipe_medalha_prata from Personagem_equipe where Equipe_cod = 201"));
     }
 
     [Fact]
@@ -175,6 +182,17 @@ public class TeamTests : World
         Player.Step("selecionaTroca.chamarSelecao");
         Assert.Equal("Personagem está Treinando na Sala do Tempo", TextOf("persoInfo_3"));
         Assert.False(GameObject.Find("selecionaTroca").GetComponent<selecionaTroca>().persoReserva.activeSelf);
+    }
+
+    [Fact]
+    public void Swap_with_an_unreadable_reserve_row_changes_neither_row()
+    {
+        Login();
+        Sql("update Personagem_equipe set Equipe_level = null");
+        PickTheReserveForSlot1();
+        Player.Step("realizaTroca.executar");
+        Assert.Equal("Goku/10", Scalar("select EquipeLuta_nome || '/' || EquipeLuta_level from Personagem_equipeluta1"));
+        Assert.Equal("Piccolo/4200", Scalar("select Equipe_nome || '/' || Equipe_hp from Personagem_equipe"));
     }
 
     [Fact]

@@ -130,6 +130,8 @@ public class realizaTroca : MonoBehaviour {
 			} catch (Exception e) { 
 				Debug.Log ("Erro 1" + e);
 				GameObject.FindGameObjectWithTag ("pnlConfirmaTroca").transform.GetChild (5).GetComponent<Text> ().text = e.ToString ();
+				reader.Close ();
+				return;
 			}
 
 		}
@@ -144,7 +146,6 @@ public class realizaTroca : MonoBehaviour {
 				IDbCommand cmnd_up = dbconn.CreateCommand ();
 				cmnd_up.CommandText = "update Personagem_equipeluta1 set EquipeLuta_ataque = " + Equipe_ataque + ", EquipeLuta_nome = '" + textoSql (Equipe_nome) + "', EquipeLuta_defesa = " + Equipe_defesa + ", EquipeLuta_ki = " + Equipe_ki + ", EquipeLuta_hp = " + Equipe_hp + ", EquipeLuta_level = " + Equipe_level + ", EquipeLuta_resets = " + Equipe_resets + ", EquipeLuta_pontos = " + Equipe_pontos + ", EquipeLuta_vitoria_qtde = " + Equipe_vitoria_qtde + ", EquipeLuta_derrota_qtde = " + Equipe_derrota_qtde + ", EquipeLuta_medalha_ouro = " + Equipe_medalha_ouro + ", EquipeLuta_medalha_prata = " + Equipe_medalha_prata + ", EquipeLuta_medalha_bronze = " + Equipe_medalha_bronze + ", EquipeLuta_FormaEspecial = " + Equipe_FormaEspecial + ", Dragon_Cod = " + Dragon_Cod + ", EquipeLuta_PontosAdicionais = " + Equipe_PontosAdicionais + ", EquipeLuta_poder_luta = " + Equipe_poder_luta + " where EquipeLuta_cod = '" + textoSql (Dados_Personagem_01._Perso_Cod) + "'";
 				cmnd_up.ExecuteNonQuery ();
-				Dados_Personagem_01._medalha_prata = 0;
 			} catch (Exception e) {
 				Debug.Log ("Erro 2");
 				GameObject.FindGameObjectWithTag ("pnlConfirmaTroca").transform.GetChild (5).GetComponent<Text> ().text = e.ToString ();
@@ -154,6 +155,7 @@ public class realizaTroca : MonoBehaviour {
 				IDbCommand cmnd_up = dbconn.CreateCommand ();
 				cmnd_up.CommandText = "update Personagem_equipe set Equipe_ataque = " + Dados_Personagem_01._persoAtaque + ", Equipe_nome = '" + textoSql (Dados_Personagem_01._Perso_Nome) + "', Equipe_defesa = " + Dados_Personagem_01._persoDefesa + ", Equipe_ki = " + Dados_Personagem_01._persoKI + ", Equipe_hp = " + Dados_Personagem_01._persoHP + ", Equipe_level = " + Dados_Personagem_01._level + ", Equipe_resets = " + Dados_Personagem_01._resets + ", Equipe_pontos = " + Dados_Personagem_01._persoPontos + ", Equipe_vitoria_qtde = " + Dados_Personagem_01._vitoria_qtde + ", Equipe_derrota_qtde = " + Dados_Personagem_01._derrota_qtde + ", Equipe_medalha_ouro = " + Dados_Personagem_01._medalha_ouro + ", Equipe_medalha_prata = " + Dados_Personagem_01._medalha_prata + ", Equipe_medalha_bronze = " + Dados_Personagem_01._medalha_bronze + ", Dragon_Cod = " + Dados._perso1 + ", Equipe_PontosAdicionais = " + Dados_Personagem_01._SkillPontosAdicionais + ", Equipe_poder_luta = " + Dados_Personagem_01._persoPoderLuta + " where Equipe_cod = '" + Equipe_cod + "'";
 				cmnd_up.ExecuteNonQuery ();
+				Dados_Personagem_01._medalha_prata = 0;
 			} catch (Exception e) {
 				Debug.Log ("Erro: " + e.ToString ());
 				GameObject.FindGameObjectWithTag ("pnlConfirmaTroca").transform.GetChild (5).GetComponent<Text> ().text = e.ToString ();
