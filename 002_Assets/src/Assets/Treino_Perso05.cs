@@ -205,6 +205,7 @@ public class Treino_Perso05 : MonoBehaviour
             pontosTreinoPerso1.text = num.ToString();
 
             Dados_Personagem_05._resets = (int)reader1["EquipeLuta_resets"];
+            Dados_Personagem_05._medalha_ouro = (int)reader1["EquipeLuta_medalha_ouro"];
             Dados_Personagem_05._level = (int)reader1["EquipeLuta_level"];
             Dados_Personagem_05._treinoOffLine = (int)reader1["EquipeLuta_FormaEspecial"];
             if (Dados_Personagem_05._treinoOffLine > 0)

@@ -205,6 +205,7 @@ public class Treino_Perso06 : MonoBehaviour
             pontosTreinoPerso1.text = num.ToString();
 
             Dados_Personagem_06._resets = (int)reader1["EquipeLuta_resets"];
+            Dados_Personagem_06._medalha_ouro = (int)reader1["EquipeLuta_medalha_ouro"];
             Dados_Personagem_06._level = (int)reader1["EquipeLuta_level"];
             Dados_Personagem_06._treinoOffLine = (int)reader1["EquipeLuta_FormaEspecial"];
             if (Dados_Personagem_06._treinoOffLine > 0)

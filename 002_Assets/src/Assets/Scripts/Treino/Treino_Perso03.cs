@@ -193,6 +193,7 @@ public class Treino_Perso03 : MonoBehaviour
 			pontosTreinoPerso1.text = (conversao);
 
 			Dados_Personagem_03._resets = (int)reader3["EquipeLuta_resets"];
+			Dados_Personagem_03._medalha_ouro = (int)reader3["EquipeLuta_medalha_ouro"];
 			Dados_Personagem_03._level = (int)reader3["EquipeLuta_level"];
 			Dados_Personagem_03._treinoOffLine = (int)reader3["EquipeLuta_FormaEspecial"];
 			if(Dados_Personagem_03._treinoOffLine>0)

@@ -193,6 +193,7 @@ public class Treino_Perso04 : MonoBehaviour
 			pontosTreinoPerso1.text = (conversao);
 
 			Dados_Personagem_04._resets = (int)reader4["EquipeLuta_resets"];
+			Dados_Personagem_04._medalha_ouro = (int)reader4["EquipeLuta_medalha_ouro"];
 			Dados_Personagem_04._level = (int)reader4["EquipeLuta_level"];
 			Dados_Personagem_04._treinoOffLine = (int)reader4["EquipeLuta_FormaEspecial"];
 			if(Dados_Personagem_04._treinoOffLine>0)
